@@ -79,6 +79,7 @@ namespace XlsReport
                 // With no xlsReports node there is a single default config: the first master is
                 // checked, the first template is used, and the file name is _outFileName.
                 _xlsReportsNode = _document.CreateElement("xlsReports");
+                ((XmlElement)_xlsReportsNode).SetAttribute("Name", "xlsReports");
                 _settingsNode.AppendChild(_xlsReportsNode);
 
                 var config = new ReportConfig("report1");

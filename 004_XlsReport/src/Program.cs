@@ -63,7 +63,7 @@ namespace XlsReport
                 {
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.Load(xmlFileName);
-                    ExcelReportManagerForm report = new ExcelReportManagerForm(xmlDoc, xmlFileName, reportName, language, tepmplatePath);
+                    ExcelReportManagerForm report = new ExcelReportManagerForm(xmlDoc, xmlFileName, tepmplatePath, reportName, Path.GetDirectoryName(xmlFileName));
                     report.ShowDialog();
                 }
                 catch(Exception ex)

@@ -534,6 +534,7 @@ namespace XlsReport
             if (_customNamesNode == null)
             {
                 _customNamesNode = _xmlDocument.CreateElement("CustomNames");
+                ((XmlElement)_customNamesNode).SetAttribute("Name", "CustomNames");
                 settingsNodes[0].AppendChild(_customNamesNode);
             }
         }
