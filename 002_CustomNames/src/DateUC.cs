@@ -77,7 +77,7 @@ namespace CustomNames
         /// </summary>
         static public void FillLocationCombo(ComboBox combo)
         {
-            foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.InstalledWin32Cultures))
+            foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.SpecificCultures))
             {
                 try
                 {

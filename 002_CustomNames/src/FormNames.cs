@@ -113,10 +113,8 @@ namespace CustomNames
             try
             {
                 // The layout file sits beside the executable, so ...\CustomNames.exe gives
-                // ...\zizes.txt. The path is lowercased first so the replace matches whatever
-                // casing the executable name has.
-                string localSettingsFile = Application.ExecutablePath.ToLower();
-                localSettingsFile = localSettingsFile.Replace("customnames.exe", "zizes.txt");
+                // ...\zizes.txt.
+                string localSettingsFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "zizes.txt");
                 using (StreamReader r = new StreamReader(localSettingsFile))
                 {
                     // There are eight lines, in the order _buttonOK_Click writes them: form width
@@ -158,8 +156,7 @@ namespace CustomNames
 
             // save size in localSettings
 
-            string localSettingsFile = Application.ExecutablePath.ToLower();
-            localSettingsFile = localSettingsFile.Replace("customnames.exe", "zizes.txt");
+            string localSettingsFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "zizes.txt");
             // The line order here must stay in step with the reader in the constructor.
             using (StreamWriter w = new StreamWriter(localSettingsFile))
             {
@@ -499,7 +496,7 @@ namespace CustomNames
 				// date picker text, are handled like user edits of the current row.
 				if ((!_gridFilling)&&(_dataGrid.CurrentCell != null)&&(_dataGrid.CurrentRow != null))
 				{
-					UpdateAttrsOfXmlNode();
+					UpdateAttrsOfXmlNode(e.ColumnIndex);
 				}
 			}
 			catch(Exception)
@@ -510,7 +507,7 @@ namespace CustomNames
 
 		#region Private methods
 
-		private void UpdateAttrsOfXmlNode()
+		private void UpdateAttrsOfXmlNode(int changedColumn)
 		{
 			XmlNode curNode;
 			bool isNewNode = false;
@@ -546,7 +543,7 @@ namespace CustomNames
 			}
 
 			//if the name is changed - node is replaced
-			if (_dataGrid.CurrentCell.ColumnIndex == _columnName.Index)
+			if (changedColumn == _columnName.Index)
 			{
 				// A name edit builds a fresh element holding only Name, value, comment, and an
 				// empty formula and valType. Format attributes of the old node are not carried
@@ -1344,6 +1341,7 @@ namespace CustomNames
             this._columnValue,
             this._columnComment});
             this._dataGrid.Name = "_dataGrid";
+            this._dataGrid.ContextMenuStrip = this._contextMenu;
             this._dataGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this._dataGrid_CellValueChanged);
             this._dataGrid.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this._dataGrid_RowEnter);
             this._dataGrid.Leave += new System.EventHandler(this._dataGrid_Leave);

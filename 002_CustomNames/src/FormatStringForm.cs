@@ -62,7 +62,7 @@ namespace CustomNames
                 // The first attribute of the formatType node is the default when the name has no
                 // saved formatType or it matches no item.
                 TypeComboItem tc = _comboType.Items[0] as TypeComboItem;
-                _labelName.Text = _nameNode.Name;
+                _labelName.Text = _nameNode.Attributes["Name"] != null ? _nameNode.Attributes["Name"].Value : _nameNode.Name;
                 if (_nameNode.Attributes["formatType"] != null) {
                     foreach (TypeComboItem ttc in _comboType.Items) {
                         // This is a case-sensitive match against the attribute names of the

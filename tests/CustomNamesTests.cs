@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using CustomNames;
+using Xunit;
+
+namespace Tests
+{
+    public class CustomNamesTests
+    {
+        const string Project =
+            "<Project><Settings><CustomNames Name='CustomNames'>" +
+            "<family Name='Project'><customName Name='Client' value='ACME' comment='main' /><customName Name='Amount' value='1234.5' comment='' /></family>" +
+            "<family Name='Dates'><customName Name='Start' value='' comment='' /></family>" +
+            "</CustomNames></Settings></Project>";
+
+        static string FormatTypes
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormatType.xml"); }
+        }
+
+        /// <summary>The main window as Main opens it, on a project XML the test writes.</summary>
+        static FormNames Open(out string xmlPath, string formatTypes = null)
+        {
+            xmlPath = Path.Combine(Run.NewFolder(), "proj.xml");
+            File.WriteAllText(xmlPath, Project);
+            var form = new FormNames { XmlFileName = xmlPath, XmlFormatTypePath = formatTypes ?? FormatTypes };
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static TreeNode Root(FormNames form)
+        {
+            return Private.Field<TreeView>(form, "_treeViewNames").Nodes[0];
+        }
+
+        static DataGridView Grid(FormNames form)
+        {
+            return Private.Field<DataGridView>(form, "_dataGrid");
+        }
+
+        static XmlDocument Saved(string path)
+        {
+            var doc = new XmlDocument();
+            doc.Load(path);
+            return doc;
+        }
+
+        static string ZizesPath
+        {
+            get { return Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "zizes.txt"); }
+        }
+
+        [Fact]
+        public void FamiliesAreBrowsedAddedRenamedDeletedAndSavedOnOk()
+        {
+            string xml;
+            FormNames form = Open(out xml);
+            TreeNode root = Root(form);
+            Assert.Equal(new[] { "Project", "Dates" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Client", "Amount" }, root.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("ACME", Grid(form).Rows[0].Cells[1].Value);
+
+            Private.Field<Button>(form, "_buttonAdd").PerformClick();
+            root.Nodes[0].Text = "Client data";
+            Private.Field<TreeView>(form, "_treeViewNames").SelectedNode = root.Nodes[1];
+            using (Modal.MessageBoxes(DialogResult.Yes))
+                Private.Field<Button>(form, "_buttonDel").PerformClick();
+            try
+            {
+                Private.Field<Button>(form, "_buttonOK").PerformClick();
+
+                XmlNodeList families = Saved(xml).SelectNodes("//CustomNames[@Name='CustomNames']/family");
+                Assert.Equal(new[] { "Client data", "new family" }, families.Cast<XmlElement>().Select(f => f.GetAttribute("Name")));
+                Assert.Equal("ACME", ((XmlElement)families[0].SelectSingleNode("customName[@Name='Client']")).GetAttribute("value"));
+
+                // The window sizes are kept beside the program and restored by the next start.
+                Assert.Equal(8, File.ReadAllLines(ZizesPath).Length);
+                File.WriteAllLines(ZizesPath, new[] { "700", "500", "690", "460", "400", "390", "450", "120" });
+                var next = new FormNames();
+                Assert.Equal(new System.Drawing.Size(700, 500), next.Size);
+            }
+            finally
+            {
+                File.Delete(ZizesPath);
+            }
+        }
+
+        [Fact]
+        public void GridEditsAndTheDatePickerLandOnTheNameNodes()
+        {
+            string xml;
+            FormNames form = Open(out xml);
+            DataGridView grid = Grid(form);
+            grid.CurrentCell = grid.Rows[0].Cells[2];
+            grid.Rows[0].Cells[2].Value = "new comment";
+            grid.CurrentCell = grid.Rows[1].Cells[1];
+            var picker = Private.Field<DateTimePicker>(form, "_dateTimePicker");
+            picker.Value = new DateTime(2024, 3, 5, 10, 30, 0);
+
+            Private.Field<Button>(form, "_buttonOK").PerformClick();
+            File.Delete(ZizesPath);
+            XmlDocument saved = Saved(xml);
+            Assert.Equal("new comment", ((XmlElement)saved.SelectSingleNode("//customName[@Name='Client']")).GetAttribute("comment"));
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 30, 0).ToString(), ((XmlElement)saved.SelectSingleNode("//customName[@Name='Amount']")).GetAttribute("value"));
+        }
+
+        [Fact]
+        public void EachFormatEditorWritesItsAttributesAndNumberFormat()
+        {
+            string xml;
+            FormNames form = Open(out xml);
+            DataGridView grid = Grid(form);
+            var combo = Private.Field<ComboBox>(form, "_comboType");
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            var node = (XmlElement)grid.Rows[1].Tag;
+
+            var expected = new Dictionary<string, string>
+            {
+                { "Number", "0.000" },
+                { "Currency", "[$]#,##0.000" },
+                { "Accounting", "_-[$]* #,##0.000_-;-[$]* #,##0.000_-;_-[$]* \"-\"_-;_-@_-" },
+                { "Date", "General" },
+                { "Time", "General" },
+                { "Percentage", "0.000%" },
+                { "Text", "@" },
+                { "General", "General" },
+            };
+            foreach (var type in expected)
+            {
+                combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == type.Key);
+                Application.DoEvents();
+                Private.Call(form, "UpdateFormatType");
+                Assert.Equal(type.Key, node.GetAttribute("formatType"));
+                Assert.Equal(type.Value, node.GetAttribute("numberFormat"));
+            }
+            Assert.Equal("en-US", node.GetAttribute("CultureInfoName"));
+            Assert.NotEqual("-1", node.GetAttribute("localIndex"));
+            Assert.Equal("false", node.GetAttribute("multiLines"));
+        }
+
+        [Fact]
+        public void ContextMenuEditsTheFormatAndDeletesRows()
+        {
+            string xml;
+            FormNames form = Open(out xml);
+            DataGridView grid = Grid(form);
+            ContextMenuStrip menu = grid.ContextMenuStrip;
+            Assert.Equal(4, menu.Items.Count);
+
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            using (new Modal("FormatStringForm", f =>
+            {
+                var combo = Private.Field<ComboBox>(f, "_comboType");
+                combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == "Percentage");
+                Application.DoEvents();
+                Private.Field<Button>(f, "_buttonOK").PerformClick();
+            }))
+                menu.Items[0].PerformClick();
+            Assert.Equal("0.000%", ((XmlElement)grid.Rows[1].Tag).GetAttribute("numberFormat"));
+
+            grid.Rows[0].Selected = true;
+            using (Modal.MessageBoxes(DialogResult.Yes))
+                menu.Items[1].PerformClick();
+            Assert.Equal("Amount", grid.Rows[0].Cells[0].Value);
+        }
+
+        [Fact]
+        public void FormatTypeFileWithoutFormatTypeIsReported()
+        {
+            string bad = Path.Combine(Run.NewFolder(), "FormatType.xml");
+            File.WriteAllText(bad, "<Types />");
+            string xml;
+            using (Modal messages = Modal.MessageBoxes(DialogResult.OK))
+            {
+                FormNames form = Open(out xml, bad);
+                Assert.Equal("Custom Names", messages.Seen.First());
+                Assert.Equal(0, Private.Field<ComboBox>(form, "_comboType").Items.Count);
+            }
+        }
+
+        [Fact]
+        public void SavedNameIsFilledIntoAReportWithItsFormat()
+        {
+            string xml;
+            FormNames form = Open(out xml);
+            DataGridView grid = Grid(form);
+            var combo = Private.Field<ComboBox>(form, "_comboType");
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == "Currency");
+            Application.DoEvents();
+            Private.Call(form, "UpdateFormatType");
+            Private.Field<Button>(form, "_buttonOK").PerformClick();
+            File.Delete(ZizesPath);
+
+            string dir = Path.GetDirectoryName(xml);
+            Xls.Write(Path.Combine(dir, "t.xlt"), new[] { "", "#Project.Amount#" }, new[] { "{header}" }, new[] { "{end}" });
+            var doc = new XmlDocument();
+            doc.Load(xml);
+            new XlsReport.ReportGenerator(doc, new List<XmlNode>(), "T", "D", "S", "Q").GenerateReport(Path.Combine(dir, "t.xlt"), Path.Combine(dir, "r.xls"));
+
+            NPOI.SS.UserModel.ICell cell = Xls.Read(Path.Combine(dir, "r.xls")).GetRow(0).GetCell(1);
+            Assert.Equal("1234.5", cell.StringCellValue);
+            Assert.Equal("[$$]#,##0.000", cell.CellStyle.GetDataFormatString());
+        }
+    }
+}
