@@ -28,15 +28,18 @@ namespace Tests
         public void RegisterHandsEachNativeDllToRegsvr32InOrder()
         {
             string dir = Folder(Native);
+            foreach (string dll in new[] { "EvmeMex.dll", "Renderer.dll" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(dir, dll));
             string output = Run.Mono(Path.Combine(dir, "reglw.exe"), "", "regsvr32");
 
             Assert.Equal(Native.Select(d => "regsvr32: registered " + dir + "/" + d), Regsvr32Lines(output));
-            // The stand-in's own line may fall between "Registering <path>" and its "[SUCCESS]".
+            // The stand-in's own line may fall between "Registering <path>" and its "[SUCCESS]"; the last one is the load of EvmeMex.dll.
             foreach (string d in Native)
                 Assert.Contains("Registering " + dir + "\\" + d, output);
-            Assert.Equal(Native.Length, output.Split(new[] { "[SUCCESS]" }, StringSplitOptions.None).Length - 1);
-            // The managed step follows the native one.
-            Assert.Contains("Loading " + dir + "\\EvmeMex.dll", output);
+            Assert.Equal(Native.Length + 1, output.Split(new[] { "[SUCCESS]" }, StringSplitOptions.None).Length - 1);
+            // The managed step loads EvmeMex.dll; Mono has no COM registration, so it ends in the code's own error line.
+            Assert.Contains("Loading " + dir + "\\EvmeMex.dll   [SUCCESS]", output);
+            Assert.Contains("Registering " + dir + "\\EvmeMex.dllError: The method or operation is not implemented.", output);
             Assert.Contains("Press any key to quit", output);
         }
 

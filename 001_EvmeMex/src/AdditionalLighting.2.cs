@@ -1,5 +1,3 @@
-using GEOMLib;
-using MaterialEditor;
 
 namespace EvmeMex
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GEOMLib;
-using MaterialEditor;
 
 namespace EvmeMex
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using AxCoreND;
-using AxRenderBaseFramework;
-using RenderBase;
 using System.Linq;
 using System.Text.RegularExpressions;
 

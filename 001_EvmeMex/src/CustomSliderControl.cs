@@ -53,10 +53,9 @@ namespace EvmeMex
 		/// <summary>
 		/// Return maximum value.
 		/// </summary>
-		public int Max
+		public decimal Max
 		{
-			// The decimal maximum is truncated to int.
-			get { return (int)nudCustom.Maximum; }
+			get { return nudCustom.Maximum; }
 			set
 			{
 				nudCustom.Maximum = value;

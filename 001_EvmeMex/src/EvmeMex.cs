@@ -14,7 +14,18 @@ namespace EvmeMex {
             this.cameraPos = cameraPos;
         }
 
+        public CameraEventArgs(CameraMovement movement) : this((int)movement)
+        {
+        }
+
         public int cameraPos { get; set; }
+
+        public enum CameraMovement
+        {
+            North = NORTH, NorthWest = NORTH_WEST, NorthEast = NORTH_EAST, South = SOUTH, SouthWest = SOUTH_WEST,
+            SouthEast = SOUTH_EAST, West = WEST, East = EAST, Top = CENTER, Perspective = PERSPECTIVE,
+            Ortographic = ORTHOGRAPHIC, ShowRenderSettings = RTSETTINGS
+        }
 
         public const int NORTH = 0,
                          NORTH_WEST = 1,

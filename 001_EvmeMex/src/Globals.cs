@@ -7,11 +7,19 @@ namespace EvmeMex
   public enum StudioType
   {
     MATERIAL = 0,
-    NATURAL  = 1
+    NATURAL  = 1,
+    Material = MATERIAL,
+    Light = NATURAL,
+    Camera,
+    None
   }
 
   public static class Globals
   {
+    // The render dialog's render and material choices, by combo index (render 0 is real time).
+    public enum EvmeMex_RenderModes { Preview = 1, Production = 2 }
+    public enum EvmeMex_BackgroundModes { Scene, PropertyGrid, Preview }
+
     public static bool ReloadArchive = false;
     // Session refers to the shader tree associated with the current RenderView
     public static string SESSION_NAME = null; /* includes file extension */

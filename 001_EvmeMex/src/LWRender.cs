@@ -64,13 +64,10 @@ namespace EvmeMex
 
 				System.Drawing.Color color = System.Drawing.ColorTranslator.FromWin32(colorref);
 
-				if (imagename.Length > 4) {
-					if (imagename.Substring(imagename.Length - 4) == ".png") {
-						result = LWHelper.LSCreateSKP2(LWHANDLE, StringCoder.ToBase64(colorname), imagename, xscale, yscale, color.R / 255, color.G / 255, color.B / 255, out name);
-					}
-
+				if (imagename.Length > 4 && imagename.Substring(imagename.Length - 4) == ".png") {
+					result = LWHelper.LSCreateSKP2(LWHANDLE, StringCoder.ToBase64(colorname), imagename, xscale, yscale, color.R / 255.0f, color.G / 255.0f, color.B / 255.0f, out name);
 				} else {
-					result = LWHelper.LSCreateSKP1(LWHANDLE, StringCoder.ToBase64(colorname), imagename, xscale, yscale, color.R / 255, color.G / 255, color.B / 255, transparent, out name);
+					result = LWHelper.LSCreateSKP1(LWHANDLE, StringCoder.ToBase64(colorname), imagename, xscale, yscale, color.R / 255.0f, color.G / 255.0f, color.B / 255.0f, transparent, out name);
 				}
 
 				// the result name should match for the three different types of texture

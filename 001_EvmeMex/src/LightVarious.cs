@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using EvmeMex.Forms;
-using LWControls;
 
 namespace EvmeMex
 {
@@ -189,7 +187,7 @@ namespace EvmeMex
             SaveAllXml();
             bool bret = Globals.FindLSParent(this).Render.LoadLight(true);
             if (!bret) { ignoreEvents = false; return; }
-            Globals.RefreshRender(this);
+            Globals.RefreshRender(this, 1);
             ignoreEvents = false;
         }
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 #if !DRIVER
-using LWVaultLibrary;
 #endif
 
 namespace EvmeMex

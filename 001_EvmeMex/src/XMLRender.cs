@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Text;
 using System.Globalization;
 
-using FileUtils;
 
 namespace EvmeMex
 {

@@ -371,10 +371,10 @@ namespace EvmeMex
         }
     }
 
-    class String : arctype
+    class Str : arctype
     {
         string _S = "";
-        public String()
+        public Str()
         {
             type = "string";
         }
@@ -392,7 +392,7 @@ namespace EvmeMex
                 return false;
             }
 
-            String rrhs = (String)rhs;
+            Str rrhs = (Str)rhs;
             return S == rrhs.S;
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using GEOMLib;
-using MaterialEditor;
 
 namespace EvmeMex
 {

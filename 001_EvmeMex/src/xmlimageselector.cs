@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using EvmeMex.Forms;
 
 namespace EvmeMex
 {
@@ -21,7 +20,7 @@ namespace EvmeMex
         private TextBox txtImageSize;
         private Label lblSize;
 
-        private String m_data = new String();
+        private Str m_data = new Str();
         private int m_lwhandle;
         private static string FileSelectionFilter = "JPG files (*.jpg)|*.jpg|BMP files (*.bmp)|*.bmp|GIF files (*.gif)|*.gif|PNG files (*.png)|*.png|TIFF files (*.tif)|*.tif|All files (*.*)|*.*";
         private static string ImageSizeString = "{0} x {1} px";

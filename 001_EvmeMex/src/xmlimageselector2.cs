@@ -16,7 +16,7 @@ namespace EvmeMex
 		private System.Windows.Forms.PictureBox pbPreview;
 		private System.Windows.Forms.ToolTip ttipImage;
 		private System.ComponentModel.IContainer components;
-		private String m_data = new String();
+		private Str m_data = new Str();
 
 		private static string ImageSizeString = "{0} x {1} px";
 		private static string FileSelectionFilter= "JPG files (*.jpg)|*.jpg|BMP files (*.bmp)|*.bmp|GIF files (*.gif)|*.gif|PNG files (*.png)|*.png|TIFF files (*.tif)|*.tif|All files (*.*)|*.*";

@@ -144,7 +144,7 @@ namespace EvmeMex
                         ActiveItems.Add(b);
                         break;
                     case "string":
-                        String s = new String();
+                        Str s = new Str();
                         s.Parameter = item.Parameter;
                         s.GetLW(handle);
                         ActiveItems.Add(s);
@@ -308,7 +308,7 @@ namespace EvmeMex
                             break;
                         case "string":
                             XmlAttribute value3 = lwnode.Attributes[string.Format("value{0}", k + 1)];
-                            String s = new String();
+                            Str s = new Str();
                             s.Parameter = i;
                             if (value3 != null)
                             {
