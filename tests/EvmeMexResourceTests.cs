@@ -11,6 +11,8 @@ namespace Tests
         [Fact]
         public void EveryResourceUsingControlConstructs()
         {
+            // The render window's frame takes its material studio from the library object that the host made.
+            EvmeMex.Globals.RenderController = new EvmeMex.LWRender();
             var assembly = typeof(EvmeMex.IdCoder).Assembly;
             var names = assembly.GetManifestResourceNames();
             var built = assembly.GetTypes()
