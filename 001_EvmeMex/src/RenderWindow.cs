@@ -15,7 +15,7 @@ namespace EvmeMex
     /// </summary>
     public class RenderWindow : UserControl
     {
-        private PictureBox preview = new PictureBox { Dock = DockStyle.Fill, BackColor = Color.Black };
+        private PictureBox preview = new PictureBox { Dock = DockStyle.Fill, BackColor = Color.DimGray };
         private RenderMenu renderMenu = new RenderMenu();
         private CameraMenu cameraMenu = new CameraMenu();
         private SplitterWindow splitter;
@@ -41,7 +41,6 @@ namespace EvmeMex
             renderMenu.addClickEvent((s, e) => splitter.DoCameraManager());
             cameraMenu.addClickEvent(cameraMenu_Click);
             preview.MouseMove += (s, e) => { renderMenu.handleMouseEvent(e, preview.Width, preview.Height); cameraMenu.handleMouseEvent(e, preview.Width, preview.Height); };
-            preview.MouseLeave += (s, e) => hideMenus();
             preview.AllowDrop = true;
             preview.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(typeof(materialitem)) ? DragDropEffects.Copy : DragDropEffects.None;
             preview.DragDrop += preview_DragDrop;
@@ -69,9 +68,9 @@ namespace EvmeMex
         public bool Initialise(XMLRender render)
         {
             m_rendersession = render;
-            if (!render.LoadFrame(preview.ClientSize)) return false;
-            if (!render.Load(true)) return false;
-            if (!render.LoadRenderSettingsRT()) return false;
+            if (!render.LoadFrame(preview.ClientSize)) { Console.Error.WriteLine("DBG frame"); return false; }
+            if (!render.Load(true)) { Console.Error.WriteLine("DBG load"); return false; }
+            if (!render.LoadRenderSettingsRT()) { Console.Error.WriteLine("DBG rs"); return false; }
             render.LoadBG();
             render.LoadFG();
             XmlNode camera = render.Root.SelectSingleNode("camerasettings");

@@ -391,6 +391,11 @@ namespace EvmeMex
 
             AddThumbnailPanelToControl(m_NaturalLights.lightsControl1.lightInteriors1);
 
+            AddThumbnailPanelToControl(m_NaturalLights.foregroundCtrl1.foregroundFog1);
+            AddThumbnailPanelToControl(m_NaturalLights.foregroundCtrl1.foregroundFogGround1);
+            AddThumbnailPanelToControl(m_NaturalLights.foregroundCtrl1.foregroundFogLight1);
+            AddThumbnailPanelToControl(m_NaturalLights.foregroundCtrl1.foregroundImage1);
+
             AddThumbnailPanelToControl(m_NaturalLights.styleCtrl1.styleNonPhotoRealistic1.Cartoon);
             AddThumbnailPanelToControl(m_NaturalLights.styleCtrl1.styleNonPhotoRealistic1.s02WaterColor);
             AddThumbnailPanelToControl(m_NaturalLights.styleCtrl1.styleNonPhotoRealistic1.s03Contour);
@@ -424,6 +429,8 @@ namespace EvmeMex
             // and TabSwitch reads TParent.
             controlHost.TParent = thumbnailPanel;
             thumbnailPanel.TPanelHost = controlHost;
+            // A preset dropped from the strip is applied by its panel.
+            thumbnailPanel.ThumbnailSelected += (s, e) => controlHost.apply(((ThumbnailEventArgs)e).Index);
             thumbnailPanel.Dock = DockStyle.Fill;
             thumbnailPanels.Add(thumbnailPanel);
         }
@@ -446,6 +453,7 @@ namespace EvmeMex
             m_NaturalLights.backgroundControl1.BackgroundChanged += new System.EventHandler(this.CtrlTabChanged);
             m_NaturalLights.styleCtrl1.TabChanged += new System.EventHandler(this.CtrlTabChanged);
             m_NaturalLights.lightsControl1.TabSelectedIndexChanged += new System.EventHandler(this.CtrlTabChanged);
+            m_NaturalLights.foregroundCtrl1.TabSelectedIndexChanged += new System.EventHandler(this.CtrlTabChanged);
             m_NaturalLights.fileCtrl1.TabSelectedIndexChanged += new System.EventHandler(this.CtrlTabChanged);
             m_NaturalLights.styleCtrl1.styleNonPhotoRealistic1.TabSelectedIndexChanged += new System.EventHandler(this.CtrlTabChanged);
         }

@@ -173,7 +173,7 @@ namespace EvmeMex
 			XmlNode newnode = rootNode.SelectSingleNode(split[0]);
 			try {
 				if (newnode == null) {
-					newnode = xmlDoc.CreateElement(split[0]);
+					newnode = rootNode.OwnerDocument.CreateElement(split[0]);
 					rootNode.AppendChild(newnode);
 				}
 			}
