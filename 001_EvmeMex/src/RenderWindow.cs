@@ -68,9 +68,9 @@ namespace EvmeMex
         public bool Initialise(XMLRender render)
         {
             m_rendersession = render;
-            if (!render.LoadFrame(preview.ClientSize)) { Console.Error.WriteLine("DBG frame"); return false; }
-            if (!render.Load(true)) { Console.Error.WriteLine("DBG load"); return false; }
-            if (!render.LoadRenderSettingsRT()) { Console.Error.WriteLine("DBG rs"); return false; }
+            if (!render.LoadFrame(preview.ClientSize)) return false;
+            if (!render.Load(true)) return false;
+            if (!render.LoadRenderSettingsRT()) return false;
             render.LoadBG();
             render.LoadFG();
             XmlNode camera = render.Root.SelectSingleNode("camerasettings");
