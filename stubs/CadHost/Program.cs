@@ -25,6 +25,8 @@ namespace CadHost
             var window = new LWRenderWindow { Dock = DockStyle.Fill };
             var form = new Form { Text = "CAD host", ClientSize = new System.Drawing.Size(1100, 750) };
             form.Controls.Add(window);
+            // The library finds its window from the form through the Tag, as inside the CAD host.
+            form.Tag = window;
             form.Load += (s, e) => { if (!window.Initialise(args.Length > 2 ? args[2] : null)) form.Close(); };
             form.FormClosing += (s, e) =>
             {

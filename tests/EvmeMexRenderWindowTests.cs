@@ -1,0 +1,147 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using EvmeMex;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The render window's centre, its overlay menus and its dialogs, on a session the host opened.</summary>
+    public class EvmeMexRenderWindowTests
+    {
+        /// <summary>Clicks a button of an overlay menu, which is hidden until the pointer is over it.</summary>
+        static void Click(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        static XmlElement CameraSettings(LWRenderWindow window)
+        {
+            return (XmlElement)window.splitters.m_RenderCtrl.m_rendersession.Root.SelectSingleNode("camerasettings");
+        }
+
+        [Fact]
+        public void CameraMenuViewsMoveTheCameraAndLockStopsThem()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                CameraMenu menu = Private.Field<CameraMenu>(window.splitters.m_RenderCtrl, "cameraMenu");
+                int view = window.splitters.m_RenderCtrl.m_rendersession.LW;
+
+                Private.Call(menu, "allButtons_Click", Private.Field<Button>(menu, "btnTopView"), EventArgs.Empty);
+                XmlElement camera = CameraSettings(window);
+                Assert.Equal(new[] { "0", "0", "16.2481" }, new[] { camera.GetAttribute("xfrom"), camera.GetAttribute("yfrom"), camera.GetAttribute("zfrom") });
+                Assert.Equal(new object[] { 0f, 0f, 16.2481f, 0f, 0f, 0f, 1.0, 0f, 1f, 0f }, LWHelper.Recorded(view, "SVSetCameraParameters"));
+
+                Private.Call(menu, "allButtons_Click", Private.Field<Button>(menu, "btnNorth"), EventArgs.Empty);
+                Assert.Equal("0", camera.GetAttribute("xfrom"));
+                Assert.True(double.Parse(camera.GetAttribute("yfrom"), System.Globalization.CultureInfo.InvariantCulture) < 0);
+
+                Private.Call(menu, "allButtons_Click", Private.Field<Button>(menu, "btnOrtographicPerspective"), EventArgs.Empty);
+                Assert.Equal("1", camera.GetAttribute("cameratype"));
+                Assert.Equal(new object[] { 1 }, LWHelper.Recorded(view, "SVSetCameraType"));
+
+                Private.Call(menu, "btnLockUnlock_Click", menu, EventArgs.Empty);
+                Assert.False(Private.Field<Button>(menu, "btnNorth").Enabled);
+                Assert.True(Globals.XmlCamera.GetCameraLock("default"));
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        [Fact]
+        public void RenderMenuSwitchesStudios()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                RenderMenu menu = Private.Field<RenderMenu>(window.splitters.m_RenderCtrl, "renderMenu");
+                Control[] buttons = Private.Field<TableLayoutPanel>(menu, "layoutPanel").Controls.Cast<Control>().ToArray();
+                Panel west = Private.Field<Panel>(window.splitters, "WestPanel");
+
+                Click(buttons[3]);
+                Assert.IsType<NaturalLightsCtrl>(west.Controls[0]);
+                Click(buttons[1]);
+                Assert.IsType<MaterialTrees>(west.Controls[0]);
+                Click(buttons[2]);
+                Assert.IsType<CameraSettings>(west.Controls[0]);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        [Fact]
+        public void CameraManagerAddsAndDeletesCamerasButNotTheDefault()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                var manager = new cameramanager();
+                Assert.True(manager.LoadCameras("default"));
+                using (new Modal("TextRequest", f =>
+                {
+                    Private.Field<TextBox>(f, "textIN").Text = "Garden";
+                    f.DialogResult = DialogResult.OK;
+                }))
+                    Private.Call(manager, "btnNew_Click", manager, EventArgs.Empty);
+                Assert.Equal("Garden", manager.Active.ToString());
+                Assert.True(IdCoder.isId(manager.Active.ID));
+                Assert.Equal(2, Globals.Cameras.m_root.SelectNodes("camera").Count);
+
+                using (Modal.MessageBoxes(DialogResult.Yes))
+                    Private.Call(manager, "btnDelete_Click", manager, EventArgs.Empty);
+                Assert.Equal(1, Globals.Cameras.m_root.SelectNodes("camera").Count);
+
+                using (Modal messages = Modal.MessageBoxes(DialogResult.OK))
+                {
+                    Private.Call(manager, "btnDelete_Click", manager, EventArgs.Empty);
+                    Assert.Equal(strings.DELETECAMERATITLE, messages.Seen.Single());
+                }
+                Assert.Equal("default", manager.Active.ID);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        [Fact]
+        public void OfflineRenderWritesTheChosenFormat()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                XmlNode settings = window.splitters.m_RenderCtrl.m_rendersession.Root;
+                var file = (XmlElement)settings.SelectSingleNode("file");
+                string output = Path.Combine(Run.NewFolder(), "picture");
+                foreach (string format in new[] { "jpg", "tiff", "tga", "bmp", "png" })
+                {
+                    foreach (string other in new[] { "jpg", "tiff", "tga", "bmp", "png" }) file.SetAttribute(other, other == format ? "true" : "false");
+                    var render = new OfflineRender();
+                    Assert.True(render.Initialise(settings, Globals.SESSION_FOLDER, "tmp_image", format));
+                    Assert.True(render.PrepareRender(Path.Combine(Globals.SESSION_FOLDER, "tmp_image"), output, (int)Globals.EvmeMex_RenderModes.Production, 0, new Size(320, 200)));
+                    using (Modal.MessageBoxes(DialogResult.OK))
+                        render.ShowDialog();
+                    string written = output + "." + (format == "tiff" ? "tif" : format);
+                    Assert.True(File.Exists(written), written);
+                }
+                // The frame's 800 x 600 fitted into the size asked for.
+                using (var image = Image.FromFile(output + ".png"))
+                    Assert.Equal(4.0 / 3, (double)image.Width / image.Height, 1);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+    }
+}
