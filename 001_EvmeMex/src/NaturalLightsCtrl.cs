@@ -40,19 +40,20 @@ namespace EvmeMex
         /// <summary>The camera's render settings and renderer view that every panel edits.</summary>
         public XMLRender Render { get; private set; }
 
-        /// <summary>Shows the settings of a camera in every panel.</summary>
+        /// <summary>Shows the settings of a camera in every panel, outer panels before the panels inside them.</summary>
         public bool Initialise(XMLRender render)
         {
             Render = render;
-            XML xml = new XML(render.Root);
-            foreach (IXmlControl control in new IXmlControl[] {
-                backgroundControl1, backgroundControl1.backgroundColour1, backgroundControl1.backgroundHorizon1,
-                backgroundControl1.backgroundImageControl1, backgroundControl1.backgroundImageControl1.foregroundImageMask1,
-                backgroundControl1.background3DHDRI1, foregroundCtrl1, foregroundCtrl1.foregroundFog1, foregroundCtrl1.foregroundFogGround1,
-                foregroundCtrl1.foregroundFogLight1, foregroundCtrl1.foregroundImage1, lightsControl1.lightInteriors1,
-                styleCtrl1, styleCtrl1.stylePhotorealistic1, fileCtrl1 })
+            return Load(new XML(render.Root), this);
+        }
+
+        private static bool Load(XML xml, Control parent)
+        {
+            foreach (Control child in parent.Controls)
             {
-                if (!xml.LoadFromXML(control)) return false;
+                var panel = child as IXmlControl;
+                if (panel != null && panel.XmlID != null && !xml.LoadFromXML(panel)) return false;
+                if (!Load(xml, child)) return false;
             }
             return true;
         }
