@@ -22,8 +22,8 @@ namespace Tests
             string empty = Run.NewFolder();
             Directory.CreateDirectory(Path.Combine(empty, "RESOURCE", "LW", "smdata"));
             using (Modal.MessageBoxes(System.Windows.Forms.DialogResult.OK))
-                Assert.False(new LWRender().Initialise(empty + "/", false));
-            Assert.True(Studio.Render.Initialise(Studio.Install + "/", false));
+                Assert.False(new LWRender().Initialise(Studio.Windows(empty) + "\\", false));
+            Assert.True(Studio.Render.Initialise(Studio.Windows(Studio.Install) + "\\", false));
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace Tests
                     Install = Run.NewFolder();
                     Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RESOURCE"), Path.Combine(Install, "RESOURCE"));
                     render = new LWRender();
-                    Assert.True(render.Initialise(Install + "/", false));
+                    Assert.True(render.Initialise(Windows(Install) + "\\", false));
                 }
                 return render;
             }
@@ -45,7 +45,13 @@ namespace Tests
         {
             string dir = Run.NewFolder();
             Copy(Path.Combine(Run.RepoRoot, "stubs", "CadHost", "sample"), dir);
-            return Path.Combine(dir, "house.dwg");
+            return Windows(Path.Combine(dir, "house.dwg"));
+        }
+
+        /// <summary>A path as a Windows host writes it; MONO_IOMAP maps the backslashes for file access.</summary>
+        public static string Windows(string path)
+        {
+            return path.Replace('/', '\\');
         }
 
         /// <summary>Opens a session and shows a render window for a camera on a form, as the host does.</summary>

@@ -15,11 +15,12 @@ namespace CadHost
         [STAThread]
         static int Main(string[] args)
         {
-            string folder = args[0].TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+            // Paths are handed over as the Windows host writes them, with backslashes (MONO_IOMAP maps them).
+            string folder = args[0].TrimEnd('/', '\\').Replace('/', '\\') + "\\";
             var render = new LWRender();
             if (!render.Initialise(folder, false)) return 1;
             render.SetArcCallback(0);
-            if (!render.CreateSession(args[1])) return 2;
+            if (!render.CreateSession(args[1].Replace('/', '\\'))) return 2;
             AddGeometry(render);
 
             var window = new LWRenderWindow { Dock = DockStyle.Fill };

@@ -146,8 +146,49 @@ namespace EvmeMex
         }
 
         // Material parameters: each set is kept under its parameter id and read back by the gets.
-        public static bool MELoad(int h, string lwaFile, string materialPath) { return Record(h, "MELoad", lwaFile, materialPath); }
-        public static bool MESave(int h) { MESetDirty(h, false); return true; }
+        /// <summary>Opens a material of an archive (the session's when lwaFile is null): its parameters take the values its template holds.</summary>
+        public static bool MELoad(int h, string lwaFile, string materialPath)
+        {
+            XmlElement material = Archive.Open(lwaFile).Material(materialPath);
+            if (material == null) return false;
+            Record(h, "MELoad", lwaFile, materialPath);
+            var template = new XmlDocument();
+            template.LoadXml(material.GetAttribute("template"));
+            foreach (XmlElement lw in template.SelectNodes("//lw[@parameter]"))
+            {
+                int p;
+                if (!int.TryParse(lw.GetAttribute("parameter"), out p)) continue;
+                string type = lw.GetAttribute("datatype"), value = lw.HasAttribute("value") ? lw.GetAttribute("value") : lw.GetAttribute("value1");
+                if (lw.HasAttribute("R")) Record(h, "RGB" + p, Number(lw, "R"), Number(lw, "G"), Number(lw, "B"));
+                else if (lw.HasAttribute("X")) Record(h, "XYZ" + p, Number(lw, "X"), Number(lw, "Y"), Number(lw, "Z"));
+                else if (value == "true" || value == "false") Record(h, "BOOL" + p, value == "true" ? 1 : 0);
+                else if (type == "int" || ((XmlElement)lw.ParentNode).GetAttribute("type") == "dropdown") Record(h, "Int" + p, (int)Number(lw, value == lw.GetAttribute("value") ? "value" : "value1"));
+                else if (type == "float") Record(h, "Float" + p, Number(lw, value == lw.GetAttribute("value") ? "value" : "value1"));
+                else Record(h, "String" + p, value);
+            }
+            XmlElement root = template.DocumentElement;
+            if (root.HasAttribute("scale")) Record(h, "Scale0", (double)Number(root, "scale"));
+            return true;
+        }
+
+        static float Number(XmlElement element, string name)
+        {
+            float value;
+            float.TryParse(element.GetAttribute(name), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+            return value;
+        }
+
+        /// <summary>Stores the template last set (MESetTemplate) back into the material that MELoad opened.</summary>
+        public static bool MESave(int h)
+        {
+            object[] loaded = Recorded(h, "MELoad"), template = Recorded(h, "MESetTemplate");
+            if (loaded == null) return false;
+            string path = (string)loaded[1];
+            Archive archive = Archive.Open((string)loaded[0]);
+            if (template != null) archive.Add(path.Substring(0, path.LastIndexOf('/') + 1), path.Substring(path.LastIndexOf('/') + 1), (string)template[0]);
+            MESetDirty(h, false);
+            return true;
+        }
         public static bool MEGetDirty(int h) { object[] dirty = Recorded(h, "MESetDirty"); return dirty != null && (bool)dirty[0]; }
         public static void MESetDirty(int h, bool dirty) { Record(h, "MESetDirty", dirty); }
         public static bool MEClone(int h, string lwaFile, string folderPath, string name, string templateXml)
@@ -325,13 +366,14 @@ namespace EvmeMex
         {
             string key = file == null ? "" : file.Replace('\\', '/');
             Archive archive;
-            if (!_open.TryGetValue(key, out archive)) _open[key] = archive = new Archive(file == null ? null : key);
+            if (!_open.TryGetValue(key, out archive)) _open[key] = archive = new Archive(file);
             return archive;
         }
 
         Archive(string file)
         {
             _file = file;
+            // Paths handed out start with the archive file as the caller named it.
             _prefix = "//" + (file ?? "session");
             if (file != null && File.Exists(file)) _doc.Load(file);
             else _doc.LoadXml("<archive translations=\"\" />");

@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using EvmeMex;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The material studio (archive trees, thumbnail strip, editor) on the shipped archive.</summary>
+    public class EvmeMexMaterialStudioTests
+    {
+        static MaterialTrees Trees(LWRenderWindow window)
+        {
+            Globals.ToggleStudio(window.splitters.m_RenderCtrl, StudioType.Material);
+            return Studio.Render.Archives;
+        }
+
+        static PanelThumbnails2 Strip(LWRenderWindow window)
+        {
+            return Studio.Part<PanelThumbnails2>(window, "m_ModelThumbsCtrl");
+        }
+
+        static TreeNode Category(MaterialTrees trees)
+        {
+            return Private.Field<TreeView>(trees, "treeArchive").Nodes[0].Nodes[0];
+        }
+
+        /// <summary>Selects the first category, as a click in the archive tree does.</summary>
+        static ThumbnailCtrl[] OpenCategory(MaterialTrees trees, PanelThumbnails2 strip)
+        {
+            var tree = Private.Field<TreeView>(trees, "treeArchive");
+            tree.SelectedNode = tree.Nodes[0];
+            tree.SelectedNode = Category(trees);
+            return Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+        }
+
+        static string[] Names(ThumbnailCtrl[] thumbs)
+        {
+            return thumbs.Select(t => t.Description).ToArray();
+        }
+
+        [Fact]
+        public void ArchiveCategoriesShowTheirMaterialsAndTheStripOpensOneInTheEditor()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                MaterialTrees trees = Trees(window);
+                Assert.Equal("Walls", Category(trees).Text);
+                ThumbnailCtrl[] thumbs = OpenCategory(trees, Strip(window));
+                // Other tests of this process may have added to the shipped category.
+                Assert.Contains("White paint", Names(thumbs));
+                Assert.NotNull(thumbs[0].ThumbImage);
+
+                Private.Call(Strip(window), "Thumb_MouseDown", thumbs.First(t => t.Description == "White paint"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                SimpleMaterialEditor editor = trees.m_editwindow.m_editor;
+                Control[] controls = All(editor).ToArray();
+                foreach (Type type in new[] { typeof(xmlcolorpicker), typeof(xmldropdown), typeof(xmlxyz), typeof(xmldroplistshader), typeof(xmlslider), typeof(xmlcheckbox) })
+                    Assert.Contains(controls, c => c.GetType() == type);
+
+                int me = Private.Field<int>(editor, "LWHANDLE");
+                Assert.Equal(new object[] { 0.8f, 0.7f, 0.6f }, LWHelper.Recorded(me, "RGB1"));
+                Assert.Equal(new object[] { 1 }, LWHelper.Recorded(me, "Int6"));
+                Assert.Equal(new object[] { 0f, 0f, 1f }, LWHelper.Recorded(me, "XYZ7"));
+                // The droplist applied the first shader of the first category.
+                var drop = (xmldroplistshader)controls.First(c => c is xmldroplistshader);
+                Assert.Equal("redbrick", drop.GetSelectedShader.Attributes["id"].Value);
+                Assert.Equal("brick", drop.GetSelectedCategoryXml("masonry").Attributes["id"].Value);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child)) yield return inner;
+            }
+        }
+
+        [Fact]
+        public void StripMenuDuplicatesRenamesAndDeletesMaterials()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                MaterialTrees trees = Trees(window);
+                PanelThumbnails2 strip = Strip(window);
+                ThumbnailCtrl[] thumbs = OpenCategory(trees, strip);
+                ToolStripItemCollection menu = Private.Field<ContextMenuStrip>(strip, "menu").Items;
+
+                Private.Call(strip, "Thumb_MouseDown", thumbs[0], new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                using (new Modal("rename", f => { Private.Field<TextBox>(f, "txtName").Text = "Ivory paint"; Private.Field<Button>(f, "btnOK").PerformClick(); }))
+                    menu[1].PerformClick();
+                thumbs = Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+                Assert.Equal(3, thumbs.Length);
+                Assert.Contains("Ivory paint", Names(thumbs));
+
+                Private.Call(strip, "Thumb_MouseDown", thumbs.First(t => t.Description == "Blue paint"), new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                using (new Modal("rename", f => { Private.Field<TextBox>(f, "txtName").Text = "Navy paint"; Private.Field<Button>(f, "btnOK").PerformClick(); }))
+                    menu[2].PerformClick();
+                thumbs = Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+                Assert.Contains("Navy paint", Names(thumbs));
+
+                Private.Call(strip, "Thumb_MouseDown", thumbs.First(t => t.Description == "Navy paint"), new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                using (Modal.MessageBoxes(DialogResult.Yes))
+                    menu[4].PerformClick();
+                thumbs = Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+                Assert.DoesNotContain("Navy paint", Names(thumbs));
+
+                // The archive file holds the result.
+                var archive = new XmlDocument();
+                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+                string[] stored = archive.SelectNodes("//material/@name").Cast<XmlAttribute>().Select(a => StringCoder.ToUFT8(a.Value)).ToArray();
+                Assert.Contains("Ivory paint", stored);
+                Assert.DoesNotContain("Navy paint", stored);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+    }
+}
