@@ -12,7 +12,7 @@ namespace Tests
         public void EveryResourceUsingControlConstructs()
         {
             // The render window's frame takes its material studio from the library object that the host made.
-            EvmeMex.Globals.RenderController = new EvmeMex.LWRender();
+            Assert.Same(Studio.Render, EvmeMex.Globals.RenderController);
             var assembly = typeof(EvmeMex.IdCoder).Assembly;
             var names = assembly.GetManifestResourceNames();
             var built = assembly.GetTypes()
