@@ -68,6 +68,16 @@ namespace Tests
                 var drop = (xmldroplistshader)controls.First(c => c is xmldroplistshader);
                 Assert.Equal("redbrick", drop.GetSelectedShader.Attributes["id"].Value);
                 Assert.Equal("brick", drop.GetSelectedCategoryXml("masonry").Attributes["id"].Value);
+
+                // Choosing another category lists its shaders; saving keeps the choice in the stored material.
+                Private.Field<System.Collections.Generic.List<ComboBox>>(drop, "m_lists")[0].SelectedIndex = 1;
+                Assert.Equal("granite", drop.GetSelectedShader.Attributes["id"].Value);
+                Assert.True(editor.Save());
+                var archive = new XmlDocument();
+                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+                var saved = new XmlDocument();
+                saved.LoadXml(((XmlElement)archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("White paint") + "']")).GetAttribute("template"));
+                Assert.NotNull(saved.SelectSingleNode("//lw[@parameter='masonry']/droplistshader[@id='stones']/item[@id='granite']"));
             }
             finally
             {
@@ -120,6 +130,50 @@ namespace Tests
                 string[] stored = archive.SelectNodes("//material/@name").Cast<XmlAttribute>().Select(a => StringCoder.ToUFT8(a.Value)).ToArray();
                 Assert.Contains("Ivory paint", stored);
                 Assert.DoesNotContain("Navy paint", stored);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+    
+        static Modal Answer(string text)
+        {
+            return new Modal("TextRequest", f => { Private.Field<TextBox>(f, "textIN").Text = text; Private.Field<Button>(f, "btnOK").PerformClick(); });
+        }
+
+        static string[] StoredFolders()
+        {
+            var archive = new XmlDocument();
+            archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+            return archive.SelectNodes("archive/folder/@name").Cast<XmlAttribute>().Select(a => StringCoder.ToUFT8(a.Value)).ToArray();
+        }
+
+        [Fact]
+        public void CategoriesAreCreatedRenamedAndDeleted()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                MaterialTrees trees = Trees(window);
+                var tree = Private.Field<TreeView>(trees, "treeArchive");
+                tree.SelectedNode = tree.Nodes[0];
+                using (Answer("Floors"))
+                    Private.Call(trees, "newFolder_Click", trees, EventArgs.Empty);
+                Assert.Equal("Floors", tree.Nodes[0].Nodes[0].Text);
+                Assert.Contains("Floors", StoredFolders());
+
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                using (Answer("Tiles"))
+                    Private.Call(trees, "renameCategory_Click", trees, EventArgs.Empty);
+                Assert.Equal("Tiles", tree.Nodes[0].Nodes[0].Text);
+                Assert.Contains("Tiles", StoredFolders());
+                Assert.DoesNotContain("Floors", StoredFolders());
+
+                using (Modal.MessageBoxes(DialogResult.Yes))
+                    Private.Call(trees, "deleteCategory_Click", trees, EventArgs.Empty);
+                Assert.DoesNotContain(tree.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == "Tiles");
+                Assert.DoesNotContain("Tiles", StoredFolders());
             }
             finally
             {
