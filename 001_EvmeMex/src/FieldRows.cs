@@ -27,6 +27,12 @@ namespace EvmeMex
             return field;
         }
 
+        /// <summary>Shows a value in a number field, held to the field's range.</summary>
+        public static void Show(NumericUpDown field, decimal value)
+        {
+            field.Value = System.Math.Min(System.Math.Max(value, field.Minimum), field.Maximum);
+        }
+
         public static NumericUpDown Number(decimal min, decimal max, int decimals)
         {
             return new NumericUpDown { Minimum = min, Maximum = max, DecimalPlaces = decimals, Increment = decimals > 0 ? 0.1m : 1, Width = 80 };

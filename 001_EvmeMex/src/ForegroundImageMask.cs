@@ -42,8 +42,8 @@ namespace EvmeMex
             txtMaskPath.Text = data.GetData2("maskpath", txtMaskPath.Text);
             chkInvert.Checked = data.GetDataAsBool("invertmask") ?? false;
             chkUseAlpha.Checked = data.GetDataAsBool("usealpha") ?? false;
-            nudOffsetX.Value = Math.Min(Math.Max(data.GetDataAsDecimal2("offsetx", 0), nudOffsetX.Minimum), nudOffsetX.Maximum);
-            nudOffsetY.Value = Math.Min(Math.Max(data.GetDataAsDecimal2("offsety", 0), nudOffsetY.Minimum), nudOffsetY.Maximum);
+            FieldRows.Show(nudOffsetX, data.GetDataAsDecimal2("offsetx", 0));
+            FieldRows.Show(nudOffsetY, data.GetDataAsDecimal2("offsety", 0));
             ignoreEvents = false;
         }
 

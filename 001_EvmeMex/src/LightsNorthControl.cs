@@ -21,7 +21,7 @@ namespace EvmeMex
         public void LoadFromXML(XMLData data)
         {
             ignoreEvents = true;
-            nudNorth.Value = Math.Min(Math.Max(data.GetDataAsDecimal2("north", 0), 0), 360);
+            FieldRows.Show(nudNorth, data.GetDataAsDecimal2("north", 0));
             ignoreEvents = false;
         }
 

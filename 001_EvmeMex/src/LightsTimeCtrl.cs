@@ -52,11 +52,6 @@ namespace EvmeMex
 
         public String XmlID { get; set; }
 
-        private static decimal Clamp(NumericUpDown field, decimal value)
-        {
-            return Math.Min(Math.Max(value, field.Minimum), field.Maximum);
-        }
-
         public void LoadFromXML(XMLData data)
         {
             ignoreEvents = true;
@@ -65,13 +60,13 @@ namespace EvmeMex
             DateTime time, date;
             if (DateTime.TryParse(data.GetData2("time", "12:00 PM"), out time)) dtTime.Value = DateTime.Today + time.TimeOfDay;
             if (DateTime.TryParse(data.GetData2("date", "22nd April 1980"), CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) dtDate.Value = date;
-            nudLongitude.Value = Clamp(nudLongitude, data.GetDataAsDecimal2("longitude", 0));
-            nudLatitude.Value = Clamp(nudLatitude, data.GetDataAsDecimal2("latitude", 0));
+            FieldRows.Show(nudLongitude, data.GetDataAsDecimal2("longitude", 0));
+            FieldRows.Show(nudLatitude, data.GetDataAsDecimal2("latitude", 0));
             lblPlace.Text = data.GetData2("place", "");
-            nudWorldZenith.Value = Clamp(nudWorldZenith, data.GetDataAsDecimal2("worldzenith", 90));
-            nudWorldHorizontal.Value = Clamp(nudWorldHorizontal, data.GetDataAsDecimal2("worldhorizontal", 0));
-            nudCameraHorizontal.Value = Clamp(nudCameraHorizontal, data.GetDataAsDecimal2("camerahorizontal", 0));
-            nudCameraVertical.Value = Clamp(nudCameraVertical, data.GetDataAsDecimal2("cameravertical", 90));
+            FieldRows.Show(nudWorldZenith, data.GetDataAsDecimal2("worldzenith", 90));
+            FieldRows.Show(nudWorldHorizontal, data.GetDataAsDecimal2("worldhorizontal", 0));
+            FieldRows.Show(nudCameraHorizontal, data.GetDataAsDecimal2("camerahorizontal", 0));
+            FieldRows.Show(nudCameraVertical, data.GetDataAsDecimal2("cameravertical", 90));
             ignoreEvents = false;
         }
 
@@ -96,8 +91,8 @@ namespace EvmeMex
             map.ShowDialog(this);
             if (!map.OK) return;
             ignoreEvents = true;
-            nudLongitude.Value = Clamp(nudLongitude, (decimal)map.Longitude);
-            nudLatitude.Value = Clamp(nudLatitude, (decimal)map.Latitude);
+            FieldRows.Show(nudLongitude, (decimal)map.Longitude);
+            FieldRows.Show(nudLatitude, (decimal)map.Latitude);
             lblPlace.Text = map.Place;
             modes[0].Checked = true;
             ignoreEvents = false;

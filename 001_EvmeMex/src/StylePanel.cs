@@ -67,7 +67,7 @@ namespace EvmeMex
                 if (field.Value is NumericUpDown)
                 {
                     var number = (NumericUpDown)field.Value;
-                    number.Value = Math.Min(Math.Max(data.GetDataAsDecimal2(field.Key, number.Value), number.Minimum), number.Maximum);
+                    FieldRows.Show(number, data.GetDataAsDecimal2(field.Key, number.Value));
                 }
                 else
                 {

@@ -48,20 +48,15 @@ namespace EvmeMex
             return Globals.DefaultXML.LoadFromXML(this, xpath);
         }
 
-        private static decimal Clamp(NumericUpDown field, decimal value)
-        {
-            return Math.Min(Math.Max(value, field.Minimum), field.Maximum);
-        }
-
         public void LoadFromXML(XMLData data)
         {
             ignoreEvents = true;
             cbQuality.SelectedIndex = Math.Min(Math.Max(data.GetDataAsInt2("quality", 0), 0), cbQuality.Items.Count - 1);
-            nudLight.Value = Clamp(nudLight, data.GetDataAsDecimal2("qualitylight", 2));
-            nudModelSize.Value = Clamp(nudModelSize, data.GetDataAsDecimal2("qualitymodelsize", 3));
-            nudAmbient.Value = Clamp(nudAmbient, data.GetDataAsDecimal2("ambientintensity", 2));
+            FieldRows.Show(nudLight, data.GetDataAsDecimal2("qualitylight", 2));
+            FieldRows.Show(nudModelSize, data.GetDataAsDecimal2("qualitymodelsize", 3));
+            FieldRows.Show(nudAmbient, data.GetDataAsDecimal2("ambientintensity", 2));
             cbBlur.SelectedIndex = Math.Min(Math.Max(data.GetDataAsInt2("qualityblurmaterialtype", 0), 0), cbBlur.Items.Count - 1);
-            nudShadows.Value = Clamp(nudShadows, data.GetDataAsDecimal2("qualityshadows", 100));
+            FieldRows.Show(nudShadows, data.GetDataAsDecimal2("qualityshadows", 100));
             ignoreEvents = false;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -44,13 +43,6 @@ namespace EvmeMex
             swatch.BackColor = colour;
         }
 
-        private static decimal Component(XmlNode lw, string name)
-        {
-            decimal value = 0;
-            if (lw.Attributes[name] != null) decimal.TryParse(lw.Attributes[name].Value, NumberStyles.Any, CultureInfo.InvariantCulture, out value);
-            return value;
-        }
-
         /// <summary>With loadfromlw the colour comes from the host, otherwise from R, G and B.</summary>
         public bool LoadControl(XmlNode control, int handle, bool loadfromlw)
         {
@@ -64,9 +56,10 @@ namespace EvmeMex
             }
             else
             {
-                m_data.R = Component(lw, "R");
-                m_data.G = Component(lw, "G");
-                m_data.B = Component(lw, "B");
+                var value = new XMLAttributes(lw);
+                m_data.R = value.GetDecimal("R", 0);
+                m_data.G = value.GetDecimal("G", 0);
+                m_data.B = value.GetDecimal("B", 0);
                 m_data.SetLW(handle, false);
             }
             ShowColour(Color.FromArgb((int)(Math.Min(Math.Max(m_data.R, 0), 1) * 255), (int)(Math.Min(Math.Max(m_data.G, 0), 1) * 255), (int)(Math.Min(Math.Max(m_data.B, 0), 1) * 255)));

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -53,13 +52,6 @@ namespace EvmeMex
             }
         }
 
-        private static float Coordinate(XmlNode lw, string name)
-        {
-            float value = 0;
-            if (lw.Attributes[name] != null) float.TryParse(lw.Attributes[name].Value, NumberStyles.Any, CultureInfo.InvariantCulture, out value);
-            return value;
-        }
-
         /// <summary>With loadfromlw the values come from the host, otherwise from X, Y and Z.</summary>
         public bool LoadControl(XmlNode control, int handle, bool loadfromlw)
         {
@@ -76,7 +68,8 @@ namespace EvmeMex
             }
             else
             {
-                Store(Coordinate(lw, "X"), Coordinate(lw, "Y"), Coordinate(lw, "Z"));
+                var value = new XMLAttributes(lw);
+                Store((float)value.GetDecimal("X", 0), (float)value.GetDecimal("Y", 0), (float)value.GetDecimal("Z", 0));
             }
             m_loading = true;
             nuds[0].Value = (decimal)(m_isvector ? m_vector.X : m_point.X);
