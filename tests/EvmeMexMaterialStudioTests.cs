@@ -180,5 +180,34 @@ namespace Tests
                 Studio.Close(window);
             }
         }
+    
+        [Fact]
+        public void ArchiveMaterialDroppedOnTheModelIsCopiedIntoTheSession()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                MaterialTrees trees = Trees(window);
+                ThumbnailCtrl[] thumbs = OpenCategory(trees, Strip(window));
+                var paint = (materialitem)thumbs.First(t => t.Description == "White paint").Tag;
+
+                Private.Field<ComboBox>(trees, "cbSessionTree").SelectedIndex = 0;
+                Assert.Equal(mode.Model, trees.Mode);
+                var model = Private.Field<TreeView>(trees, "modeltree");
+                model.SelectedNode = model.Nodes[0];
+                trees.ItemDropModel(paint);
+
+                Assert.Contains(model.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == "White paint");
+                var added = (materialitem)model.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "White paint").Tag;
+                IntPtr template;
+                Assert.True(LWHelper.LAFindMaterial(added.Handle, added.Path, out template));
+                Assert.Equal(paint.Templateid, System.Runtime.InteropServices.Marshal.PtrToStringAnsi(template));
+                System.Runtime.InteropServices.Marshal.FreeBSTR(template);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
     }
 }

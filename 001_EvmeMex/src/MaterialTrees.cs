@@ -340,6 +340,8 @@ namespace EvmeMex
                 LWHelper.LAClose(this.m_sessionhandle);
                 this.m_sessionhandle = 0;
             }
+            // The model tree holds the closed session's materials; the next session builds it anew.
+            modeltree.Nodes.Clear();
         }
 
         /// <summary>
