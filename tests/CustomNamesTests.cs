@@ -179,7 +179,7 @@ namespace Tests
             {
                 FormNames form = Open(out xml, bad);
                 Assert.Equal("Custom Names", messages.Seen.First());
-                Assert.Equal(0, Private.Field<ComboBox>(form, "_comboType").Items.Count);
+                Assert.Empty(Private.Field<ComboBox>(form, "_comboType").Items);
             }
         }
 

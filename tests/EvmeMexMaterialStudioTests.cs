@@ -209,5 +209,57 @@ namespace Tests
                 Studio.Close(window);
             }
         }
+    
+        [Fact]
+        public void NewMaterialFromATemplateIsSavedInTheCategory()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                MaterialTrees trees = Trees(window);
+                OpenCategory(trees, Strip(window));
+                Private.Call(trees, "newmaterial_Click", trees, EventArgs.Empty);
+                var editor = Private.Field<NewMaterialEditor>(trees.m_editwindow, "m_neweditor");
+                Assert.True(Private.Field<bool>(editor, "bloaded"));
+                Private.Field<TextBox>(editor, "tbName").Text = "Green paint";
+                Private.Call(editor, "btnSave_Click", editor, EventArgs.Empty);
+
+                var archive = new XmlDocument();
+                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+                var saved = (XmlElement)archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("Green paint") + "']");
+                Assert.Contains("Painted wall", saved.GetAttribute("template"));
+                Assert.Contains("Green paint", Names(Private.Field<FlowLayoutPanel>(Strip(window), "panel").Controls.Cast<ThumbnailCtrl>().ToArray()));
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+    
+        [Fact]
+        public void CategoryTranslationIsStoredInTheArchive()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                MaterialTrees trees = Trees(window);
+                TreeNode category = Category(trees);
+                Assert.True(trees.TranslateCategory(category));
+                TranslatorForm form = Application.OpenForms.OfType<TranslatorForm>().Single();
+                Private.Field<TextBox>(form, "textBoxGerman").Text = "Wände";
+                form.Save();
+                form.Close();
+
+                IntPtr stored;
+                LWHelper.LAGetTranslations(((archiveitem)category.Parent.Tag).Handle, out stored);
+                string translations = StringCoder.ToUFT8(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(stored));
+                System.Runtime.InteropServices.Marshal.FreeBSTR(stored);
+                Assert.Contains("Wände", translations);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
     }
 }

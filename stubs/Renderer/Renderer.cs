@@ -237,7 +237,7 @@ namespace EvmeMex
             _archives[destinationHandle].Add(destinationFolder, name, material.GetAttribute("template"));
             return true;
         }
-        public static bool LAGetTranslations(int h, out IntPtr translations) { string t = _archives[h].Translations; translations = Bstr(t); return t != ""; }
+        public static bool LAGetTranslations(int h, out IntPtr translations) { string t = _archives[h].Translations; translations = t == "" ? IntPtr.Zero : Bstr(t); return t != ""; }
         public static bool LASetTranslations(int h, string translations) { _archives[h].Translations = translations; return true; }
 
         // Every other call only sets a value on a handle: it is kept for Recorded and succeeds.
