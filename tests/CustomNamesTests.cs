@@ -50,6 +50,15 @@ namespace Tests
             return doc;
         }
 
+        /// <summary>Chooses a format type for the current name and lets its editor write it, as leaving the combo does.</summary>
+        static void SetFormat(FormNames form, string type)
+        {
+            var combo = Private.Field<ComboBox>(form, "_comboType");
+            combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == type);
+            Application.DoEvents();
+            Private.Call(form, "UpdateFormatType");
+        }
+
         static string ZizesPath
         {
             get { return Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "zizes.txt"); }
@@ -115,7 +124,6 @@ namespace Tests
             string xml;
             FormNames form = Open(out xml);
             DataGridView grid = Grid(form);
-            var combo = Private.Field<ComboBox>(form, "_comboType");
             grid.CurrentCell = grid.Rows[1].Cells[0];
             var node = (XmlElement)grid.Rows[1].Tag;
 
@@ -132,9 +140,7 @@ namespace Tests
             };
             foreach (var type in expected)
             {
-                combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == type.Key);
-                Application.DoEvents();
-                Private.Call(form, "UpdateFormatType");
+                SetFormat(form, type.Key);
                 Assert.Equal(type.Key, node.GetAttribute("formatType"));
                 Assert.Equal(type.Value, node.GetAttribute("numberFormat"));
             }
@@ -188,12 +194,8 @@ namespace Tests
         {
             string xml;
             FormNames form = Open(out xml);
-            DataGridView grid = Grid(form);
-            var combo = Private.Field<ComboBox>(form, "_comboType");
-            grid.CurrentCell = grid.Rows[1].Cells[0];
-            combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == "Currency");
-            Application.DoEvents();
-            Private.Call(form, "UpdateFormatType");
+            Grid(form).CurrentCell = Grid(form).Rows[1].Cells[0];
+            SetFormat(form, "Currency");
             Private.Field<Button>(form, "_buttonOK").PerformClick();
             File.Delete(ZizesPath);
 
