@@ -51,9 +51,10 @@ namespace EvmeMex
             LWHANDLE = 0;
         }
 
+        /// <summary>Saves the material open in the editor; with none open (the editors closed) nothing is saved.</summary>
         public bool Save()
         {
-            return m_editor.Save();
+            return m_editor.Visible && m_editor.Save();
         }
 
         public bool Initialise()

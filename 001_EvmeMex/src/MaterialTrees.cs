@@ -1761,6 +1761,7 @@ namespace EvmeMex
                 {
                     if (((materialitem)materials[t]).GetName() == material.GetName())
                     {
+                        this.m_editwindow.CloseEditors();
                         materials.RemoveAt(t);
                         if (!material.Delete2(true))
                             return false;

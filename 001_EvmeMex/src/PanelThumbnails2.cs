@@ -88,7 +88,7 @@ namespace EvmeMex
 
         private void Fill(ArrayList materials)
         {
-            items = materials;
+            items = new ArrayList(materials);
             Selected = null;
             panel.SuspendLayout();
             foreach (Control old in panel.Controls) old.Dispose();

@@ -135,6 +135,7 @@ namespace EvmeMex
             m_RenderCtrl.Dock = DockStyle.Fill;
             m_CameraCtrl.Dock = DockStyle.Left;
             m_NaturalLights.Dock = DockStyle.Left;
+            m_ModelThumbsCtrl.Dock = DockStyle.Fill;
 
             m_ArchiveCtrl.SetThumbnailWindow(m_ModelThumbsCtrl);
             m_EditorCtrl.m_thumbpanel = m_ModelThumbsCtrl;

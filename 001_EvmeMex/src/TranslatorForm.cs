@@ -30,9 +30,9 @@ namespace EvmeMex
         public string MaterialId
         {
             get { return materialId; }
-            // MaterialId and DefaultName both write textBoxName, so it shows whichever of the two
-            // was assigned last.
-            set { this.materialId = value; this.textBoxName.Text = value; }
+            // The id box shows the id that OK stores. MaterialId and DefaultName both write
+            // textBoxName, so it shows whichever of the two was assigned last.
+            set { this.materialId = value; this.textBoxId.Text = value; this.textBoxName.Text = value; }
         }
 
         /// <summary>

@@ -91,7 +91,7 @@ namespace EvmeMex
                 {
                     return null;
                 }
-                parent.Controls.Add(tbl);
+                AddBelow(parent, tbl);
                 tbl.ResumeLayout(true);
             }
 
@@ -125,7 +125,7 @@ namespace EvmeMex
                         {
                             return null;
                         }
-                        parent.Controls.Add(tbl);
+                        AddBelow(parent, tbl);
                         tbl.ResumeLayout(true);
 
                         // Only this loose-controls table is returned; when the document has no
@@ -142,6 +142,15 @@ namespace EvmeMex
             
 
             return null;
+        }
+
+        /// <summary>Adds a table below the tables already in the panel.</summary>
+        private static void AddBelow(Panel parent, TableLayoutPanel tbl)
+        {
+            int top = 0;
+            foreach (Control c in parent.Controls) top = Math.Max(top, c.Bottom);
+            tbl.Top = top;
+            parent.Controls.Add(tbl);
         }
 
         /// <summary>

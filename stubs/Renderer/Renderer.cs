@@ -1,11 +1,12 @@
 // Stand-in for the native renderer that EvmeMex drives through LWHelper and LWLGA (scene view, material
 // preview, thumbnails, sessions, material archives). A renderer is not rebuilt here: handles are counters,
 // every setting is kept per handle and read back, images are blank, callbacks report "finished" (101) at once,
-// and the material archives are a small XML store in the file given (in memory for the session).
+// and the material archives are a small XML store in the file given (the session's is written by LSSave).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -89,7 +90,7 @@ namespace EvmeMex
         public static void LWWaitForRender() { }
 
         // Sessions and geometry
-        public static int LSOpen(string sessionLwa, string settingsLwa) { int h = NewHandle(); Record(h, "LSOpen", sessionLwa, settingsLwa); _geometry[h] = new Dictionary<int, int>(); return h; }
+        public static int LSOpen(string sessionLwa, string settingsLwa) { int h = NewHandle(); Record(h, "LSOpen", sessionLwa, settingsLwa); _geometry[h] = new Dictionary<int, int>(); Archive.OpenSession(sessionLwa); return h; }
         public static void LSClose(int h) { _geometry.Remove(h); _settings.Remove(h); }
         public static unsafe void LSAddGeometry(int h, int parentId, void* geometry, void* attributes)
         {
@@ -98,9 +99,20 @@ namespace EvmeMex
         }
         public static void LSRemoveGeometry(int h, int parentId) { _geometry[h].Remove(parentId); }
         public static bool LSResetGeometry(int h) { _geometry[h].Clear(); return true; }
-        public static bool LSCreateSKP0(int h, string name, float r, float g, float b, float transparency, out IntPtr newName) { Record(h, "LSCreateSKP0", name, r, g, b, transparency); newName = Bstr(name); return true; }
-        public static bool LSCreateSKP1(int h, string name, string image, float xs, float ys, float r, float g, float b, float transparency, out IntPtr newName) { Record(h, "LSCreateSKP1", name, image, xs, ys, r, g, b, transparency); newName = Bstr(name); return true; }
-        public static bool LSCreateSKP2(int h, string name, string png, float xs, float ys, float r, float g, float b, out IntPtr newName) { Record(h, "LSCreateSKP2", name, png, xs, ys, r, g, b); newName = Bstr(name); return true; }
+        public static bool LSCreateSKP0(int h, string name, float r, float g, float b, float transparency, out IntPtr newName) { Record(h, "LSCreateSKP0", name, r, g, b, transparency); return Create(name, r, g, b, null, out newName); }
+        public static bool LSCreateSKP1(int h, string name, string image, float xs, float ys, float r, float g, float b, float transparency, out IntPtr newName) { Record(h, "LSCreateSKP1", name, image, xs, ys, r, g, b, transparency); return Create(name, r, g, b, image, out newName); }
+        public static bool LSCreateSKP2(int h, string name, string png, float xs, float ys, float r, float g, float b, out IntPtr newName) { Record(h, "LSCreateSKP2", name, png, xs, ys, r, g, b); return Create(name, r, g, b, png, out newName); }
+
+        /// <summary>Puts a material of the host's colour (and image) into the session's model materials.</summary>
+        static bool Create(string name, float r, float g, float b, string image, out IntPtr newName)
+        {
+            string texture = image == null ? "" : string.Format("<control type=\"imageselector\" label=\"Texture\"><lw parameter=\"9\" value=\"{0}\" /></control>", System.Security.SecurityElement.Escape(image));
+            Archive.Open(null).Add("Model materials/", name, string.Format(CultureInfo.InvariantCulture,
+                "<material category=\"General\" name=\"{0}\" id=\"hostmaterial\" version=\"1.0.1\" scale=\"1\"><controlpanel cols=\"1\" border=\"false\"><control type=\"color\" label=\"Colour\"><lw parameter=\"1\" R=\"{1}\" G=\"{2}\" B=\"{3}\" /></control>{4}</controlpanel></material>",
+                name, r, g, b, texture));
+            newName = Bstr(name);
+            return true;
+        }
 
         // Views, the material preview and their refreshes
         public static int SVOpen(string settingsLwa, IntPtr hwnd, string outPath, string outName, string outExt) { int h = NewHandle(); Record(h, "SVOpen", settingsLwa, hwnd, outPath, outName, outExt); return h; }
@@ -151,6 +163,10 @@ namespace EvmeMex
         {
             XmlElement material = Archive.Open(lwaFile).Material(materialPath);
             if (material == null) return false;
+            // A new material starts with none of the last one's values.
+            object[] window = Recorded(h, "MEOpen");
+            _settings.Remove(h);
+            Record(h, "MEOpen", window);
             Record(h, "MELoad", lwaFile, materialPath);
             var template = new XmlDocument();
             template.LoadXml(material.GetAttribute("template"));
@@ -158,12 +174,15 @@ namespace EvmeMex
             {
                 int p;
                 if (!int.TryParse(lw.GetAttribute("parameter"), out p)) continue;
-                string type = lw.GetAttribute("datatype"), value = lw.HasAttribute("value") ? lw.GetAttribute("value") : lw.GetAttribute("value1");
+                // An option list holds one value per position: the control's "selected" one (1-based) is loaded.
+                string selected = ((XmlElement)lw.ParentNode).GetAttribute("selected");
+                string key = lw.HasAttribute("value") ? "value" : "value" + (selected == "" ? "1" : selected);
+                string type = lw.GetAttribute("datatype"), value = lw.GetAttribute(key);
                 if (lw.HasAttribute("R")) Record(h, "RGB" + p, Number(lw, "R"), Number(lw, "G"), Number(lw, "B"));
                 else if (lw.HasAttribute("X")) Record(h, "XYZ" + p, Number(lw, "X"), Number(lw, "Y"), Number(lw, "Z"));
                 else if (value == "true" || value == "false") Record(h, "BOOL" + p, value == "true" ? 1 : 0);
-                else if (type == "int" || ((XmlElement)lw.ParentNode).GetAttribute("type") == "dropdown") Record(h, "Int" + p, (int)Number(lw, value == lw.GetAttribute("value") ? "value" : "value1"));
-                else if (type == "float") Record(h, "Float" + p, Number(lw, value == lw.GetAttribute("value") ? "value" : "value1"));
+                else if (type == "int" || ((XmlElement)lw.ParentNode).GetAttribute("type") == "dropdown") Record(h, "Int" + p, (int)Number(lw, key));
+                else if (type == "float") Record(h, "Float" + p, Number(lw, key));
                 else Record(h, "String" + p, value);
             }
             XmlElement root = template.DocumentElement;
@@ -174,26 +193,70 @@ namespace EvmeMex
         static float Number(XmlElement element, string name)
         {
             float value;
-            float.TryParse(element.GetAttribute(name), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+            float.TryParse(element.GetAttribute(name), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
             return value;
         }
 
-        /// <summary>Stores the template last set (MESetTemplate) back into the material that MELoad opened.</summary>
+        /// <summary>
+        /// Stores the material that MELoad opened: its template (the one last set by MESetTemplate) with
+        /// the values now set on the handle written into it, where MELoad reads them again.
+        /// </summary>
         public static bool MESave(int h)
         {
             object[] loaded = Recorded(h, "MELoad"), template = Recorded(h, "MESetTemplate");
             if (loaded == null) return false;
             string path = (string)loaded[1];
             Archive archive = Archive.Open((string)loaded[0]);
-            if (template != null) archive.Add(path.Substring(0, path.LastIndexOf('/') + 1), path.Substring(path.LastIndexOf('/') + 1), (string)template[0]);
+            string xml = template != null ? (string)template[0] : archive.Material(path).GetAttribute("template");
+            archive.Add(path.Substring(0, path.LastIndexOf('/') + 1), path.Substring(path.LastIndexOf('/') + 1), WithValues(h, xml));
             MESetDirty(h, false);
             return true;
+        }
+
+        /// <summary>A template with the parameter values set on a handle written into its lw nodes.</summary>
+        static string WithValues(int h, string templateXml)
+        {
+            var template = new XmlDocument();
+            template.LoadXml(templateXml);
+            foreach (XmlElement lw in template.SelectNodes("//lw[@parameter]"))
+            {
+                int p;
+                object[] v;
+                if (!int.TryParse(lw.GetAttribute("parameter"), out p)) continue;
+                if ((v = Recorded(h, "RGB" + p)) != null) Write(lw, "R", v[0], "G", v[1], "B", v[2]);
+                else if ((v = Recorded(h, "XYZ" + p)) != null) Write(lw, "X", v[0], "Y", v[1], "Z", v[2]);
+                else if ((v = Recorded(h, "BOOL" + p)) != null) lw.SetAttribute("value", (int)v[0] != 0 ? "true" : "false");
+                else if ((v = Recorded(h, "Int" + p) ?? Recorded(h, "Float" + p) ?? Recorded(h, "String" + p)) == null) continue;
+                else if (lw.HasAttribute("value")) Write(lw, "value", v[0]);
+                else
+                {
+                    // An option list: the position whose value is the one set becomes the selected one.
+                    for (int k = 1; lw.HasAttribute("value" + k); k++)
+                        if (Same(lw.GetAttribute("value" + k), v[0])) ((XmlElement)lw.ParentNode).SetAttribute("selected", k.ToString());
+                }
+            }
+            object[] scale = Recorded(h, "Scale0");
+            if (scale != null) Write(template.DocumentElement, "scale", scale[0]);
+            return template.OuterXml;
+        }
+
+        static void Write(XmlElement element, params object[] namesAndValues)
+        {
+            for (int i = 0; i < namesAndValues.Length; i += 2)
+                element.SetAttribute((string)namesAndValues[i], Convert.ToString(namesAndValues[i + 1], CultureInfo.InvariantCulture));
+        }
+
+        static bool Same(string text, object value)
+        {
+            float number;
+            return value is string ? text == (string)value
+                : float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) && number == Convert.ToSingle(value);
         }
         public static bool MEGetDirty(int h) { object[] dirty = Recorded(h, "MESetDirty"); return dirty != null && (bool)dirty[0]; }
         public static void MESetDirty(int h, bool dirty) { Record(h, "MESetDirty", dirty); }
         public static bool MEClone(int h, string lwaFile, string folderPath, string name, string templateXml)
         {
-            Archive.Open(lwaFile).Add(folderPath, name, templateXml);
+            Archive.Open(lwaFile).Add(folderPath, name, WithValues(h, templateXml));
             return true;
         }
         static bool Set(int h, string kind, int p, params object[] values) { MESetDirty(h, true); return Record(h, kind + p, values); }
@@ -244,7 +307,7 @@ namespace EvmeMex
         public static bool LSApplyMaterials(int a0, int a1) { return Record(a0, "LSApplyMaterials", a1); }
         public static bool LSAssignMaterial(int a0, int a1, string a2, bool a3, int a4) { return Record(a0, "LSAssignMaterial", a1, a2, a3, a4); }
         public static bool LSModelMaterialChanged(int a0, string a1, bool a2, int a3, int a4) { return Record(a0, "LSModelMaterialChanged", a1, a2, a3, a4); }
-        public static bool LSSave(int a0) { return Record(a0, "LSSave"); }
+        public static bool LSSave(int a0) { Archive.Open(null).Write(); return Record(a0, "LSSave"); }
         public static bool MEApplyShaders(int a0, string a1, string a2, bool a3, bool a4, bool a5, bool a6, bool a7) { return Record(a0, "MEApplyShaders", a1, a2, a3, a4, a5, a6, a7); }
         public static bool SVSetActiveRenderStyle(int a0, int a1) { return Record(a0, "SVSetActiveRenderStyle", a1); }
         public static bool SVSetAutoRenderStyle(int a0, int a1) { return Record(a0, "SVSetAutoRenderStyle", a1); }
@@ -349,14 +412,15 @@ namespace EvmeMex
 
     /// <summary>
     /// A material archive: folders of materials (name and template XML) and a translations text, kept
-    /// as XML in the archive's file; the session's archive (no file) lives in memory. Every handle on
-    /// the same file shares one store.
+    /// as XML in the archive's file. The session's archive (named by LSOpen, opened as null) is read
+    /// from its file and written back only by LSSave. Every handle on the same file shares one store.
     /// </summary>
     class Archive
     {
         static readonly Dictionary<string, Archive> _open = new Dictionary<string, Archive>();
         readonly string _file;
         readonly string _prefix;
+        readonly bool _held;
         readonly XmlDocument _doc = new XmlDocument();
         int _folderCursor = -1;
         List<XmlElement> _materials = new List<XmlElement>();
@@ -366,26 +430,36 @@ namespace EvmeMex
         {
             string key = file == null ? "" : file.Replace('\\', '/');
             Archive archive;
-            if (!_open.TryGetValue(key, out archive)) _open[key] = archive = new Archive(file);
+            if (!_open.TryGetValue(key, out archive)) _open[key] = archive = new Archive(file, false);
             return archive;
         }
 
-        Archive(string file)
+        /// <summary>The session's archive, reached as null and by its file name.</summary>
+        public static void OpenSession(string file)
+        {
+            _open[""] = _open[file.Replace('\\', '/')] = new Archive(file, true);
+        }
+
+        Archive(string file, bool held)
         {
             _file = file;
+            _held = held;
             // Paths handed out start with the archive file as the caller named it.
             _prefix = "//" + (file ?? "session");
             if (file != null && File.Exists(file)) _doc.Load(file);
             else _doc.LoadXml("<archive translations=\"\" />");
         }
 
-        void Save() { if (_file != null) _doc.Save(_file); }
+        void Save() { if (!_held) Write(); }
 
-        /// <summary>The folder named by the last part of a name or path ("//file/folder/", "folder").</summary>
+        public void Write() { if (_file != null) _doc.Save(_file); }
+
+        /// <summary>The folder of a name or path, relative to the archive ("//file.lwa/Color materials/Style 1/5/", "folder").</summary>
         static string Key(string path)
         {
-            string[] parts = path.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries);
-            return parts.Length == 0 ? "" : parts[parts.Length - 1];
+            string relative = path.Replace('\\', '/');
+            int archive = relative.LastIndexOf(".lwa/", StringComparison.OrdinalIgnoreCase);
+            return (archive < 0 ? relative : relative.Substring(archive + 5)).Trim('/');
         }
 
         IEnumerable<XmlElement> Folders { get { return _doc.DocumentElement.ChildNodes.OfType<XmlElement>(); } }
@@ -483,16 +557,16 @@ namespace EvmeMex
             return true;
         }
 
-        /// <summary>Puts a material into a folder (made when missing), replacing one of the same name.</summary>
+        /// <summary>Puts a material into a folder (made when missing), in the place of one of the same name.</summary>
         public void Add(string folderPath, string name, string templateXml)
         {
             if (Folder(folderPath) == null) CreateFolder(folderPath);
             XmlElement old = Material(folderPath.TrimEnd('/') + "/" + name);
-            if (old != null) old.ParentNode.RemoveChild(old);
             XmlElement material = _doc.CreateElement("material");
             material.SetAttribute("name", name);
             material.SetAttribute("template", templateXml ?? "");
-            Folder(folderPath).AppendChild(material);
+            if (old != null) old.ParentNode.ReplaceChild(material, old);
+            else Folder(folderPath).AppendChild(material);
             Save();
         }
 
