@@ -78,6 +78,20 @@ namespace Tests
                 var saved = new XmlDocument();
                 saved.LoadXml(((XmlElement)archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("White paint") + "']")).GetAttribute("template"));
                 Assert.NotNull(saved.SelectSingleNode("//lw[@parameter='masonry']/droplistshader[@id='stones']/item[@id='granite']"));
+
+                // Values edited in the controls are saved with the material and come back when it is opened again.
+                var layers = (xmlnumericupdown)controls.First(c => c is xmlnumericupdown);
+                Private.Field<NumericUpDown>(layers, "nud").Value = 5;
+                Private.Call(layers, "nud_KeyUp", layers, new KeyEventArgs(Keys.Return));
+                var roughness = (xmloptiontrackbar)controls.First(c => c is xmloptiontrackbar);
+                Private.Field<TrackBar>(roughness, "trkControl").Value = 1;
+                Private.Call(roughness, "trkControl_MouseUp", roughness, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.True(editor.Save());
+                Private.Call(Strip(window), "Thumb_MouseDown", thumbs.First(t => t.Description != "White paint"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Private.Call(Strip(window), "Thumb_MouseDown", thumbs.First(t => t.Description == "White paint"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Equal(new object[] { 5 }, LWHelper.Recorded(me, "Int4"));
+                Assert.Equal(new object[] { 1f }, LWHelper.Recorded(me, "Float8"));
+                Assert.Equal(1, Private.Field<TrackBar>(All(editor).OfType<xmloptiontrackbar>().First(), "trkControl").Value);
             }
             finally
             {
@@ -112,7 +126,7 @@ namespace Tests
                 Assert.Equal(3, thumbs.Length);
                 Assert.Contains("Ivory paint", Names(thumbs));
 
-                Private.Call(strip, "Thumb_MouseDown", thumbs.First(t => t.Description == "Blue paint"), new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Private.Call(strip, "Thumb_MouseDown", thumbs.First(t => t.Description != "White paint"), new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 using (new Modal("rename", f => { Private.Field<TextBox>(f, "txtName").Text = "Navy paint"; Private.Field<Button>(f, "btnOK").PerformClick(); }))
                     menu[2].PerformClick();
                 thumbs = Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
@@ -211,13 +225,41 @@ namespace Tests
         }
     
         [Fact]
+        public void MaterialMadeByTheHostIsInTheModelTreeAndSavedWithTheSession()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                MaterialTrees trees = Trees(window);
+                string name;
+                Assert.True(Studio.Render.CreateMaterial("", "", "Sky", 0, 1, 1, 0xFF8040, out name));
+                var modes = Private.Field<ComboBox>(trees, "cbSessionTree");
+                modes.SelectedIndex = 1;
+                modes.SelectedIndex = 0;
+                var model = Private.Field<TreeView>(trees, "modeltree");
+                Assert.Equal(new[] { "Brick wall", "Roof tiles", "Sky" }, model.Nodes[0].Nodes.Cast<TreeNode>().Skip(1).Select(n => n.Text));
+
+                Assert.True(Studio.Render.SaveSession());
+                var session = new XmlDocument();
+                session.Load(Globals.SESSION_NAME.Replace('\\', '/'));
+                Assert.NotNull(session.SelectSingleNode("//folder[@name='Model materials']/material[@name='" + name + "']"));
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        [Fact]
         public void NewMaterialFromATemplateIsSavedInTheCategory()
         {
             LWRenderWindow window = Studio.Open();
             try
             {
                 MaterialTrees trees = Trees(window);
-                OpenCategory(trees, Strip(window));
+                // New materials are made in the writable archive that is not translated.
+                var tree = Private.Field<TreeView>(trees, "treeArchive");
+                tree.SelectedNode = tree.Nodes[1].Nodes[0];
                 Private.Call(trees, "newmaterial_Click", trees, EventArgs.Empty);
                 var editor = Private.Field<NewMaterialEditor>(trees.m_editwindow, "m_neweditor");
                 Assert.True(Private.Field<bool>(editor, "bloaded"));
@@ -225,10 +267,11 @@ namespace Tests
                 Private.Call(editor, "btnSave_Click", editor, EventArgs.Empty);
 
                 var archive = new XmlDocument();
-                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "user.lwa"));
                 var saved = (XmlElement)archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("Green paint") + "']");
                 Assert.Contains("Painted wall", saved.GetAttribute("template"));
-                Assert.Contains("Green paint", Names(Private.Field<FlowLayoutPanel>(Strip(window), "panel").Controls.Cast<ThumbnailCtrl>().ToArray()));
+                Assert.Single(Names(Private.Field<FlowLayoutPanel>(Strip(window), "panel").Controls.Cast<ThumbnailCtrl>().ToArray()), "Green paint");
+                Assert.Single(((collectionitem)tree.Nodes[1].Nodes[0].Tag).materials.Cast<materialitem>(), m => m.GetName() == StringCoder.ToBase64("Green paint"));
             }
             finally
             {
@@ -255,6 +298,17 @@ namespace Tests
                 string translations = StringCoder.ToUFT8(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(stored));
                 System.Runtime.InteropServices.Marshal.FreeBSTR(stored);
                 Assert.Contains("Wände", translations);
+
+                // Opened again, the form shows what was stored; OK again replaces it.
+                Assert.True(trees.TranslateCategory(category));
+                form = Application.OpenForms.OfType<TranslatorForm>().Single();
+                Assert.Equal("Wände", Private.Field<TextBox>(form, "textBoxGerman").Text);
+                form.Save();
+                form.Close();
+                LWHelper.LAGetTranslations(((archiveitem)category.Parent.Tag).Handle, out stored);
+                translations = StringCoder.ToUFT8(System.Runtime.InteropServices.Marshal.PtrToStringAnsi(stored));
+                System.Runtime.InteropServices.Marshal.FreeBSTR(stored);
+                Assert.Single(new XmlDocument { InnerXml = translations }.SelectNodes("//category[@id='" + category.Name + "']").Cast<XmlNode>());
             }
             finally
             {

@@ -1372,7 +1372,7 @@ namespace EvmeMex
         /// </summary>
         private void modeltree_DragOver(object sender, DragEventArgs e)
         {
-            if (!e.Data.GetDataPresent("materialitem"))
+            if (!e.Data.GetDataPresent(typeof(materialitem)))
                 return;
 
             TreeView tree = (TreeView)sender;
@@ -1399,7 +1399,7 @@ namespace EvmeMex
         /// </summary>
         public void modeltree_DragEnter(object sender, DragEventArgs e)
         {
-            if (!e.Data.GetDataPresent("materialitem"))
+            if (!e.Data.GetDataPresent(typeof(materialitem)))
                 return;
 
             e.Effect = DragDropEffects.Copy;

@@ -147,7 +147,9 @@ namespace EvmeMex
         private void preview_DragDrop(object sender, DragEventArgs e)
         {
             var material = (materialitem)e.Data.GetData(typeof(materialitem));
-            if (material != null && m_ArchiveCtrl.ItemDropFromPreview(material, -1, -1, -1)) RefreshRender();
+            // Nothing is picked under the pointer (-1), so there is no colour or layer slot to drop into.
+            if (material == null || m_ArchiveCtrl.Mode != mode.Model) return;
+            if (m_ArchiveCtrl.ItemDropFromPreview(material, -1, -1, -1)) RefreshRender();
         }
 
         /// <summary>Moves the camera for a view button, keeping its target and distance, or switches the projection.</summary>
