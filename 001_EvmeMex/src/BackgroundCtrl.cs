@@ -75,7 +75,7 @@ namespace EvmeMex
     /// <summary>The lights tab of the light studio: the lighting presets of the interiors light.</summary>
     public class LightsCtrl : UserControl
     {
-        public LightInteriors lightInteriors1 = new LightInteriors { Dock = DockStyle.Fill };
+        public LightInteriors lightInteriors1 = new LightInteriors { Dock = DockStyle.Top };
 
         public event EventHandler TabSelectedIndexChanged;
 

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace EvmeMex
@@ -92,6 +94,24 @@ namespace EvmeMex
         }
 
         #region Overrides
+
+        /// <summary>
+        /// WS_EX_TRANSPARENT passes the pointer to the window under the image. Mono's X11 windows
+        /// ignore it, so there the image gets an empty input shape, which does the same, and a drop
+        /// reaches the control under the image.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object display = x11 == null ? null : x11.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            if ((AddExStyles & 0x20) == 0 || display == null || (IntPtr)display == IntPtr.Zero) return;
+            object hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { Handle });
+            XShapeCombineRectangles((IntPtr)display, (IntPtr)hwnd.GetType().GetField("whole_window", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hwnd), 2, 0, 0, IntPtr.Zero, 0, 0, 0);
+        }
+
+        [DllImport("libXext.so.6")]
+        private static extern void XShapeCombineRectangles(IntPtr display, IntPtr window, int kind, int x, int y, IntPtr rectangles, int count, int operation, int ordering);
 
         /// <summary>
         /// Gets or sets the background image

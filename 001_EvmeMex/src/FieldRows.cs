@@ -8,7 +8,7 @@ namespace EvmeMex
     {
         public const int FieldLeft = 110;
 
-        /// <summary>Adds a row under the last one and returns the field.</summary>
+        /// <summary>Adds a row under the last one, fits the parent's height to the rows and returns the field.</summary>
         public static T Add<T>(Control parent, string caption, T field) where T : Control
         {
             int y = 4;
@@ -23,7 +23,7 @@ namespace EvmeMex
                 field.Location = new Point(4, y);
             }
             parent.Controls.Add(field);
-            parent.Height = System.Math.Max(parent.Height, field.Bottom + 4);
+            parent.Height = field.Bottom + 4;
             return field;
         }
 

@@ -42,7 +42,7 @@ namespace EvmeMex
             cameraMenu.addClickEvent(cameraMenu_Click);
             preview.MouseMove += (s, e) => { renderMenu.handleMouseEvent(e, preview.Width, preview.Height); cameraMenu.handleMouseEvent(e, preview.Width, preview.Height); };
             preview.AllowDrop = true;
-            preview.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(typeof(materialitem)) ? DragDropEffects.Copy : DragDropEffects.None;
+            preview.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(typeof(materialitem)) || e.Data.GetDataPresent("ThumbnailPanel") ? DragDropEffects.Copy : DragDropEffects.None;
             preview.DragDrop += preview_DragDrop;
             preview.Resize += (s, e) => { if (m_rendersession != null && m_rendersession.LoadFrame(preview.ClientSize)) RefreshRender(); };
         }

@@ -205,6 +205,8 @@ namespace EvmeMex
                     Math.Abs(this.sourcePoint.Y - e.Y) > dragSize.Height / 2)
                 {
 
+                    // The drag is under way: a pointer move during it must not start another.
+                    dragSource = null;
                     DataObject data = new DataObject();
                     data.SetData("ThumbnailPanel", this);
 
