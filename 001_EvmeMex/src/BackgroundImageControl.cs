@@ -127,7 +127,8 @@ namespace EvmeMex
 
             string restOfPath;
             //check if this is a file in resources. if not copy it
-            string concatPath = Path.GetDirectoryName(fileChooser.FileName) + "\\";
+            // The chosen path is compared and stored with backslashes, as the data folder is named.
+            string concatPath = Path.GetDirectoryName(fileChooser.FileName).Replace('/', '\\') + "\\";
             // The trailing backslash makes this a folder-prefix match. Files in subfolders of
             // BACKGROUNDS_DIR also count as already present and are not copied.
             bool fileExistsInResourcesFolder = concatPath.StartsWith(Globals.BACKGROUNDS_DIR, StringComparison.CurrentCultureIgnoreCase);
@@ -139,13 +140,13 @@ namespace EvmeMex
             }
             else
             {
-                restOfPath = fileChooser.FileName;
+                restOfPath = fileChooser.FileName.Replace('/', '\\');
             }
 
-            // The whole path is upper-cased before the data folder is stripped, so the stored path
-            // is relative and upper-case. For example, with a data folder of C:\Data\,
-            // C:\Data\Bg\sky.png becomes BG\SKY.PNG.
-            restOfPath = restOfPath.ToUpper().Replace(Globals.SMDATA_DIR.ToUpper(), "");
+            // The data folder is cut off in any letter case, so the stored path is relative and keeps
+            // the file's own case. For example, with a data folder of C:\Data\, c:\data\Bg\sky.png
+            // becomes Bg\sky.png.
+            if (restOfPath.StartsWith(Globals.SMDATA_DIR, StringComparison.CurrentCultureIgnoreCase)) restOfPath = restOfPath.Substring(Globals.SMDATA_DIR.Length);
 
             // LoadImage sets txtFilePath.Text, which raises ValueChanged and saves the XML before
             // the renderer is given the path.

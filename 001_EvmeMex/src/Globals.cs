@@ -55,7 +55,7 @@ namespace EvmeMex
         // instead of throwing.
         var lwapaths = System.IO.Directory.GetFiles(folder, "*.lwa");
         if (lwapaths.Length == 0) return null;
-        return lwapaths[0];
+        return folder + "\\" + System.IO.Path.GetFileName(lwapaths[0]);
       }
       catch (Exception)
       {

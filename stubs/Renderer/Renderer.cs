@@ -152,7 +152,8 @@ namespace EvmeMex
             using (var bitmap = new Bitmap(width, height))
             {
                 using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(Color.White);
-                bitmap.Save(file, formats[type]);
+                // The native image library maps no backslashes in a path.
+                bitmap.Save(file.Replace('\\', '/'), formats[type]);
             }
             return true;
         }
