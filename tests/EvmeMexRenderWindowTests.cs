@@ -36,7 +36,7 @@ namespace Tests
                 Private.Call(menu, "allButtons_Click", Private.Field<Button>(menu, "btnTopView"), EventArgs.Empty);
                 XmlElement camera = CameraSettings(window);
                 Assert.Equal(new[] { "0", "0", "16.2481" }, new[] { camera.GetAttribute("xfrom"), camera.GetAttribute("yfrom"), camera.GetAttribute("zfrom") });
-                Assert.Equal(new object[] { 0f, 0f, 16.2481f, 0f, 0f, 0f, 1.0, 0f, 1f, 0f }, LWHelper.Recorded(view, "SVSetCameraParameters"));
+                Assert.Equal(new object[] { 0f, 0f, 16.2481f, 0f, 0f, 0f, 40.0, 0f, 1f, 0f }, LWHelper.Recorded(view, "SVSetCameraParameters"));
 
                 Private.Call(menu, "allButtons_Click", Private.Field<Button>(menu, "btnNorth"), EventArgs.Empty);
                 Assert.Equal("0", camera.GetAttribute("xfrom"));
@@ -72,6 +72,40 @@ namespace Tests
                 Assert.IsType<MaterialTrees>(west.Controls[0]);
                 Click(buttons[2]);
                 Assert.IsType<CameraSettings>(west.Controls[0]);
+                // The open studio's button hides it again.
+                Click(buttons[2]);
+                Assert.Empty(west.Controls);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        [Fact]
+        public void CameraStudioShowsTheCameraAndKeepsItsEdits()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                RenderWindow view = window.splitters.m_RenderCtrl;
+                Globals.ToggleStudio(view, StudioType.Camera);
+                CameraSettings studio = view.m_CameraCtrl;
+                CameraCtrl panel = studio.CameraPosition;
+                Private.Call(panel, "UpdateSettings");
+                Assert.Equal(10m, Private.Field<NumericUpDown>(panel, "nXFrom").Value);
+
+                Private.Field<NumericUpDown>(panel, "nXFrom").Value = 3;
+                Assert.Equal("3", CameraSettings(window).GetAttribute("xfrom"));
+                Assert.Equal(3f, LWHelper.Recorded(view.m_rendersession.LW, "SVSetCameraParameters")[0]);
+                Private.Call(panel, "UpdateSettings");
+                Assert.Equal(3m, Private.Field<NumericUpDown>(panel, "nXFrom").Value);
+
+                // The camera menu works with the studio open; a new orientation re-frames the view.
+                Private.Field<CameraMenu>(view, "cameraMenu").Visible = true;
+                object[] frame = LWHelper.Recorded(view.m_rendersession.LW, "SVSize2");
+                Private.Field<RadioButton>(studio, "rdPortrait1").Checked = true;
+                Assert.NotEqual(frame, LWHelper.Recorded(view.m_rendersession.LW, "SVSize2"));
             }
             finally
             {
@@ -107,6 +141,34 @@ namespace Tests
                     Assert.Equal(strings.DELETECAMERATITLE, messages.Seen.Single());
                 }
                 Assert.Equal("default", manager.Active.ID);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        [Fact]
+        public void RenderDialogWritesTheFormatOfTheFileTab()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                RenderWindow view = window.splitters.m_RenderCtrl;
+                Globals.ToggleStudio(view, StudioType.Light);
+                Private.Field<CheckBox>(Private.Field<NaturalLightsCtrl>(window.splitters, "m_NaturalLights").fileCtrl1, "chBMP").Checked = true;
+                Assert.Equal("true", ((XmlElement)view.m_rendersession.Root.SelectSingleNode("file")).GetAttribute("bmp"));
+
+                var dialog = new PreviewMenu();
+                Assert.True(dialog.Initialise(view.m_rendersession.Root));
+                string output = Path.Combine(Run.NewFolder(), "picture");
+                Private.Field<TextBox>(dialog, "txtFile").Text = output;
+                Private.Field<ComboBox>(dialog, "cbRender").SelectedIndex = (int)Globals.EvmeMex_RenderModes.Production;
+                using (Modal.MessageBoxes(DialogResult.OK))
+                    Assert.True((bool)Private.Call(dialog, "DoDiskRender"));
+                Assert.True(File.Exists(output + ".bmp"));
+                Assert.True(File.Exists(Path.Combine(Globals.SESSION_FOLDER.Replace('\\', '/'), "tmp_image.bmp")));
+                Assert.EndsWith("Render", Globals.SESSION_FOLDER);
             }
             finally
             {

@@ -34,9 +34,9 @@ namespace EvmeMex
             renderMenu.hide();
             cameraMenu.hide();
             renderMenu.addClickEvent((s, e) => DoFullScreen());
-            renderMenu.addClickEvent((s, e) => Globals.ToggleStudio(this, StudioType.Material));
-            renderMenu.addClickEvent((s, e) => Globals.ToggleStudio(this, StudioType.Camera));
-            renderMenu.addClickEvent((s, e) => Globals.ToggleStudio(this, StudioType.Light));
+            renderMenu.addClickEvent((s, e) => ToggleStudio(StudioType.Material));
+            renderMenu.addClickEvent((s, e) => ToggleStudio(StudioType.Camera));
+            renderMenu.addClickEvent((s, e) => ToggleStudio(StudioType.Light));
             renderMenu.addClickEvent((s, e) => DoRenderDialog());
             renderMenu.addClickEvent((s, e) => splitter.DoCameraManager());
             cameraMenu.addClickEvent(cameraMenu_Click);
@@ -45,6 +45,15 @@ namespace EvmeMex
             preview.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(typeof(materialitem)) || e.Data.GetDataPresent("ThumbnailPanel") ? DragDropEffects.Copy : DragDropEffects.None;
             preview.DragDrop += preview_DragDrop;
             preview.Resize += (s, e) => { if (m_rendersession != null && m_rendersession.LoadFrame(preview.ClientSize)) RefreshRender(); };
+        }
+
+        private StudioType openStudio = StudioType.None;
+
+        /// <summary>Opens a studio, or hides it when its button is pressed while it is open.</summary>
+        private void ToggleStudio(StudioType type)
+        {
+            openStudio = openStudio == type ? StudioType.None : type;
+            Globals.ToggleStudio(this, openStudio);
         }
 
         public void setSplitterFrame(SplitterWindow frame)
@@ -75,6 +84,9 @@ namespace EvmeMex
             render.LoadFG();
             XmlNode camera = render.Root.SelectSingleNode("camerasettings");
             if (camera != null) cameraMenu.SetCameraType((int)new XMLAttributes(camera).GetDecimal("cameratype", 0));
+            ShowCamera();
+            // A new frame size or orientation from the camera studio re-frames the view.
+            if (m_CameraCtrl != null) m_CameraCtrl.addResolutionChangedEventHandler((s, e) => { if (m_rendersession.LoadFrame(preview.ClientSize)) RefreshRender(); });
 
             timer = new RenderTimer { RenderSession = render, Timeout = Globals.RENDERTIMER };
             timerThread = new Thread(timer.DoWork) { IsBackground = true };
@@ -82,6 +94,19 @@ namespace EvmeMex
             while (!IsTimerReady()) Thread.Sleep(1);
             RefreshRender();
             return true;
+        }
+
+        /// <summary>
+        /// Puts the camera of the settings where the camera studio's panel reads the live camera
+        /// (Globals._fx .. _fov), as the same defaults as XMLRender.LoadCameraSettings.
+        /// </summary>
+        public void ShowCamera()
+        {
+            var attrs = new XMLAttributes(m_rendersession.Root.SelectSingleNode("camerasettings"));
+            Globals._fx = (float)attrs.GetDecimal("xfrom", 10); Globals._fy = (float)attrs.GetDecimal("yfrom", 10); Globals._fz = (float)attrs.GetDecimal("zfrom", 10);
+            Globals._tx = (float)attrs.GetDecimal("xto", 5); Globals._ty = (float)attrs.GetDecimal("yto", 5); Globals._tz = (float)attrs.GetDecimal("zto", 5);
+            Globals._ux = (float)attrs.GetDecimal("upx", 0); Globals._uy = (float)attrs.GetDecimal("upy", 0); Globals._uz = (float)attrs.GetDecimal("upz", 0);
+            Globals._fov = (float)attrs.GetDecimal("fov", 1);
         }
 
         private bool IsTimerReady()
@@ -92,6 +117,8 @@ namespace EvmeMex
 
         public void Uninitialise()
         {
+            // A menu left shown would look its window up while the layout is taken apart.
+            hideMenus();
             if (timerThread != null)
             {
                 timer.RequestStop();
@@ -124,7 +151,8 @@ namespace EvmeMex
 
         private void DoFullScreen()
         {
-            using (var full = new FullPreview { WindowState = FormWindowState.Maximized })
+            // The whole screen without a frame, also where no window manager maximises.
+            using (var full = new FullPreview { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = Screen.FromControl(this).Bounds, WindowState = FormWindowState.Maximized })
             {
                 if (full.Initialise(m_rendersession.Root, null, 0)) full.ShowDialog(this);
             }
@@ -178,6 +206,7 @@ namespace EvmeMex
                     break;
             }
             m_rendersession.LoadCameraSettings();
+            ShowCamera();
             RefreshRender(1);
         }
 
@@ -211,7 +240,6 @@ namespace EvmeMex
             camera.SetAttribute("upx", up[0]);
             camera.SetAttribute("upy", up[1]);
             camera.SetAttribute("upz", up[2]);
-            Globals._fx = (float)from[0]; Globals._fy = (float)from[1]; Globals._fz = (float)from[2];
         }
 
         protected override void Dispose(bool disposing)

@@ -29,8 +29,24 @@ namespace EvmeMex
             
             ignoreEvents = false;
         }
+        /// <summary>
+        /// The attributes LoadFromXML reads, with the field of view and up vector that
+        /// XMLRender.LoadCameraSettings reads.
+        /// </summary>
         public void SaveToXML(XMLData data)
         {
+            data.AddData("focal", cFocal.Value);
+            data.AddData("cameraroll", cCameraRoll.Value);
+            data.AddData("xfrom", nXFrom.Value);
+            data.AddData("yfrom", nYFrom.Value);
+            data.AddData("zfrom", nZFrom.Value);
+            data.AddData("xto", nXTo.Value);
+            data.AddData("yto", nYTo.Value);
+            data.AddData("zto", nZTo.Value);
+            data.AddData("fov", (decimal)FOV());
+            data.AddData("upx", (decimal)upx);
+            data.AddData("upy", (decimal)upy);
+            data.AddData("upz", (decimal)upz);
         }
 
 
@@ -122,6 +138,9 @@ namespace EvmeMex
                 default:
                     return;
             }
+            // The camera's settings keep the edit, and the panel shows it from there on.
+            new XML(CurrentRenderCtrl.m_rendersession.Root).SaveToXML(this);
+            CurrentRenderCtrl.ShowCamera();
             CurrentRenderCtrl.RefreshRender(1, true);
         }
 
@@ -149,15 +168,18 @@ namespace EvmeMex
 
         public RenderWindow CurrentRenderCtrl { get; set; }
 
-        private bool SetCameraParameters()
+        private double FOV()
         {
             XMLAttributes x = new XMLAttributes(CurrentRenderCtrl.m_rendersession.Root.SelectSingleNode("frame"));
             // Missing resolution attributes count as 1, giving a square ratio.
             decimal ratio = x.GetDecimal("resolutionx", 1) / x.GetDecimal("resolutiony", 1);
-            double FOV = MMtoFOV((double)cFocal.Value, (double)ratio);
+            return MMtoFOV((double)cFocal.Value, (double)ratio);
+        }
 
+        private bool SetCameraParameters()
+        {
             bool retval = LWHelper.SVSetCameraParameters(CurrentRenderCtrl.m_rendersession.LW, (float)nXFrom.Value, (float)nYFrom.Value, (float)nZFrom.Value,
-                (float)nXTo.Value, (float)nYTo.Value, (float)nZTo.Value, FOV, upx, upy, upz);
+                (float)nXTo.Value, (float)nYTo.Value, (float)nZTo.Value, FOV(), upx, upy, upz);
             return retval;
         }
 
