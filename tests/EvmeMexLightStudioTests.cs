@@ -26,11 +26,14 @@ namespace Tests
             return window.splitters.m_RenderCtrl.m_rendersession.LW;
         }
 
-        /// <summary>Drops preset index of a panel's strip, as dragging its thumbnail onto the view does.</summary>
-        static void DropPreset(ThumbnailPanelHost panel, int index)
+        /// <summary>Drops preset index of a panel's strip on the view, as dragging its thumbnail there does.</summary>
+        static void DropPreset(LWRenderWindow window, ThumbnailPanelHost panel, int index)
         {
             panel.TParent.SelectedIndex = index;
-            Private.Call(panel.TParent, "AllowLastDragAndDrop", true);
+            var drag = new DragEventArgs(new DataObject("ThumbnailPanel", panel.TParent), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            typeof(Control).GetMethod("OnDragEnter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Private.Field<PictureBox>(window.splitters.m_RenderCtrl, "preview"), new object[] { drag });
+            Private.Call(panel.TParent, "AllowLastDragAndDrop", drag.Effect != DragDropEffects.None);
         }
 
         [Fact]
@@ -40,14 +43,14 @@ namespace Tests
             try
             {
                 NaturalLightsCtrl lights = Lights(window);
-                DropPreset(lights.backgroundControl1.backgroundColour1, 1);
+                DropPreset(window, lights.backgroundControl1.backgroundColour1, 1);
                 Assert.Equal("White", Setting(window, "background/colour").GetAttribute("bgcolour"));
                 Assert.Equal(new object[] { 1f, 1f, 1f }, LWHelper.Recorded(View(window), "SVSetBGColColor"));
 
-                DropPreset(lights.foregroundCtrl1.foregroundFog1, 1);
+                DropPreset(window, lights.foregroundCtrl1.foregroundFog1, 1);
                 Assert.Equal("50", Setting(window, "foreground/fog").GetAttribute("fogdist"));
 
-                DropPreset(lights.lightsControl1.lightInteriors1, 1);
+                DropPreset(window, lights.lightsControl1.lightInteriors1, 1);
                 Assert.Equal("Evening", Setting(window, "light/interiors").GetAttribute("name"));
                 Assert.Equal("20", Setting(window, "light/interiors/timectrl").GetAttribute("worldzenith"));
                 Assert.Equal(new object[] { 20f }, LWHelper.Recorded(View(window), "SVSetLightSunAltitude"));
@@ -106,6 +109,11 @@ namespace Tests
                 Assert.True(Private.Field<NoAdvancedRenderAddOn>(npr, "noAdvRender").Visible);
                 Assert.False(npr.Cartoon.Visible);
                 Assert.Equal("0", Setting(window, "style").GetAttribute("lwtype"));
+
+                // A photorealistic edit is saved with the preset's other settings.
+                Private.Field<CheckBox>(style.stylePhotorealistic1, "cbReflection").Checked = false;
+                Assert.Equal("false", Setting(window, "style/photorealistic").GetAttribute("reflection"));
+                Assert.Equal("true", Setting(window, "style/photorealistic").GetAttribute("analyticaa"));
 
                 var quality = Private.Field<quality>(style.stylePhotorealistic1, "quality1");
                 Private.Field<NumericUpDown>(quality, "nudShadows").Value = 250;
