@@ -111,9 +111,20 @@ namespace Tests
             var picker = Private.Field<DateTimePicker>(form, "_dateTimePicker");
             picker.Value = new DateTime(2024, 3, 5, 10, 30, 0);
 
+            // A name typed into the new row is reported while it is still in the cell's editor.
+            int added = grid.Rows.Add();
+            grid.CurrentCell = grid.Rows[added].Cells[0];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "Tax";
+            Private.Call(form, "UpdateAttrsOfXmlNode", 0);
+            Assert.Equal("Tax", ((XmlElement)grid.Rows[added].Tag).GetAttribute("Name"));
+            grid.EndEdit();
+            Private.Call(form, "_dataGrid_Leave", grid, EventArgs.Empty);
+
             Private.Field<Button>(form, "_buttonOK").PerformClick();
             File.Delete(ZizesPath);
             XmlDocument saved = Saved(xml);
+            Assert.NotNull(saved.SelectSingleNode("//customName[@Name='Tax']"));
             Assert.Equal("new comment", ((XmlElement)saved.SelectSingleNode("//customName[@Name='Client']")).GetAttribute("comment"));
             Assert.Equal(new DateTime(2024, 3, 5, 10, 30, 0).ToString(), ((XmlElement)saved.SelectSingleNode("//customName[@Name='Amount']")).GetAttribute("value"));
         }
@@ -206,7 +217,7 @@ namespace Tests
             new XlsReport.ReportGenerator(doc, new List<XmlNode>(), "T", "D", "S", "Q").GenerateReport(Path.Combine(dir, "t.xlt"), Path.Combine(dir, "r.xls"));
 
             NPOI.SS.UserModel.ICell cell = Xls.Read(Path.Combine(dir, "r.xls")).GetRow(0).GetCell(1);
-            Assert.Equal("1234.5", cell.StringCellValue);
+            Assert.Equal(1234.5, cell.NumericCellValue);
             Assert.Equal("[$$]#,##0.000", cell.CellStyle.GetDataFormatString());
         }
     }

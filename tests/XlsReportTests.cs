@@ -74,8 +74,11 @@ namespace Tests
             Assert.Equal(new[] { "", "2", "Kitchen", "12.35 m2" }, Xls.Row(sheet, 4));
             Assert.Equal(new[] { "", "3", "Hall", "7.00 m2" }, Xls.Row(sheet, 5));
             Assert.Equal(new[] { "", "4", "Store", "1.00 m2" }, Xls.Row(sheet, 6));
-            Assert.Equal(new[] { "", "Total", "1234.5" }, Xls.Row(sheet, 7));
+            Assert.Equal(new[] { "", "Total", "1,234.50" }, Xls.Row(sheet, 7));
             Assert.Equal("#,##0.00", sheet.GetRow(7).GetCell(2).CellStyle.GetDataFormatString());
+            // Numbers written as text are stored as numbers, so their formats apply.
+            Assert.Equal(1234.5, sheet.GetRow(7).GetCell(2).NumericCellValue);
+            Assert.Equal(2, sheet.GetRow(4).GetCell(1).NumericCellValue);
             for (int i = 8; i <= sheet.LastRowNum; i++)
                 Assert.DoesNotContain(Xls.Row(sheet, i), c => c != "");
 

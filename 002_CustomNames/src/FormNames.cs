@@ -517,10 +517,13 @@ namespace CustomNames
 			String curFormula = "";
 			String curValType = "";
 
-			// All three cells are read from the current row, whichever one changed. A row without
-			// a name gets "newName".
+			// All three cells are read from the current row, whichever one changed. A name typed
+			// into the new row may still be in the cell's editor. A row without a name gets
+			// "newName".
 			if(_dataGrid.CurrentRow.Cells[_columnName.Name].Value != null)
 				curName = _dataGrid.CurrentRow.Cells[_columnName.Name].Value.ToString();
+			else if(_dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue as string != "")
+				curName = _dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue as string ?? curName;
 
 			if(_dataGrid.CurrentRow.Cells[_columnValue.Name].Value != null)
 				curValue = _dataGrid.CurrentRow.Cells[_columnValue.Name].Value.ToString();
@@ -542,12 +545,16 @@ namespace CustomNames
 				curNode.Attributes.Append(curNameAttribute);
 			}
 
-			//if the name is changed - node is replaced
-			if (changedColumn == _columnName.Index)
+			// A name edit of an existing node renames it in place, so its format attributes stay.
+			if (changedColumn == _columnName.Index && !isNewNode)
 			{
-				// A name edit builds a fresh element holding only Name, value, comment, and an
-				// empty formula and valType. Format attributes of the old node are not carried
-				// over. The old node drops out on save, because only row Tags reach the tree.
+				((XmlElement)curNode).SetAttribute("Name", curName);
+			}
+			//a new node gets its attributes
+			else if (changedColumn == _columnName.Index)
+			{
+				// A new name builds an element holding only Name, value, comment, and an empty
+				// formula and valType.
 				curNode = _xmlDocument.CreateElement("customName");
 				System.Xml.XmlAttribute curNameAttribute = _xmlDocument.CreateAttribute("Name");
 				curNameAttribute.Value = curName;
@@ -900,6 +907,8 @@ namespace CustomNames
 				}
 			}
 			_gridFilling = false;
+			// The first row was entered before its cells were filled, so it is entered again.
+			if (_dataGrid.CurrentRow != null) _dataGrid_RowEnter(_dataGrid, new DataGridViewCellEventArgs(0, _dataGrid.CurrentRow.Index));
 		}
 
 		private void _dataGrid_Leave(object sender, System.EventArgs e)

@@ -158,11 +158,14 @@ namespace Microsoft.Office.Interop.Excel
             }
             set
             {
+                double number;
                 for (int r = _row1; r <= _row2; r++)
                     for (int c = _col1; c <= _col2; c++)
                     {
                         ICell cell = Cell(r, c, true);
                         if (value == null || value as string == "") cell.SetCellType(CellType.Blank);
+                        // As in Excel, a string that reads as a number is stored as a number.
+                        else if (value is string && double.TryParse((string)value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out number)) cell.SetCellValue(number);
                         else if (value is string) cell.SetCellValue((string)value);
                         else if (value is bool) cell.SetCellValue((bool)value);
                         else cell.SetCellValue(Convert.ToDouble(value));
