@@ -522,8 +522,8 @@ namespace CustomNames
 			// "newName".
 			if(_dataGrid.CurrentRow.Cells[_columnName.Name].Value != null)
 				curName = _dataGrid.CurrentRow.Cells[_columnName.Name].Value.ToString();
-			else if(_dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue as string != "")
-				curName = _dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue as string ?? curName;
+			else if(!string.IsNullOrEmpty(_dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue as string))
+				curName = (string)_dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue;
 
 			if(_dataGrid.CurrentRow.Cells[_columnValue.Name].Value != null)
 				curValue = _dataGrid.CurrentRow.Cells[_columnValue.Name].Value.ToString();
