@@ -83,6 +83,9 @@ namespace Tests
                 var layers = (xmlnumericupdown)controls.First(c => c is xmlnumericupdown);
                 Private.Field<NumericUpDown>(layers, "nud").Value = 5;
                 Private.Call(layers, "nud_KeyUp", layers, new KeyEventArgs(Keys.Return));
+                // A value typed or stepped in a slider's box, with no key or mouse event of the box.
+                Private.Field<NumericUpDown>(controls.OfType<xmlslider>().First(c => Private.Field<Label>(c, "lbint1").Text == "Gloss"), "nud").Value = 0.75m;
+                Private.Field<NumericUpDown>(controls.OfType<xmlinfiniteslider>().First(), "nud").Value = 4;
                 var roughness = (xmloptiontrackbar)controls.First(c => c is xmloptiontrackbar);
                 Private.Field<TrackBar>(roughness, "trkControl").Value = 1;
                 Private.Call(roughness, "trkControl_MouseUp", roughness, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
@@ -91,6 +94,8 @@ namespace Tests
                 Private.Call(Strip(window), "Thumb_MouseDown", thumbs.First(t => t.Description == "White paint"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Assert.Equal(new object[] { 5 }, LWHelper.Recorded(me, "Int4"));
                 Assert.Equal(new object[] { 1f }, LWHelper.Recorded(me, "Float8"));
+                Assert.Equal(new object[] { 0.75f }, LWHelper.Recorded(me, "Float2"));
+                Assert.Equal(new object[] { 4f }, LWHelper.Recorded(me, "Float3"));
                 Assert.Equal(1, Private.Field<TrackBar>(All(editor).OfType<xmloptiontrackbar>().First(), "trkControl").Value);
             }
             finally
@@ -217,6 +222,22 @@ namespace Tests
                 Assert.True(LWHelper.LAFindMaterial(added.Handle, added.Path, out template));
                 Assert.Equal(paint.Templateid, System.Runtime.InteropServices.Marshal.PtrToStringAnsi(template));
                 System.Runtime.InteropServices.Marshal.FreeBSTR(template);
+
+                // The other way: a session material dropped on a category of the writable archive is copied there.
+                // The tree the drag starts from still holds the mouse when the category tree takes the focus, and keeps its node.
+                TreeNode brick = model.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Brick wall");
+                model.SelectedNode = brick;
+                model.Capture = true;
+                Private.Call(trees, "ResetSelection", model, EventArgs.Empty);
+                model.Capture = false;
+                Assert.Same(brick, model.SelectedNode);
+                TreeNode user = Private.Field<TreeView>(trees, "treeArchive").Nodes[1].Nodes[0];
+                user.TreeView.SelectedNode = user;
+                Private.Call(trees, "treeArchive_DragDrop", trees, new DragEventArgs(new DataObject(brick.Tag), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Contains("Brick wall", Names(Private.Field<FlowLayoutPanel>(Strip(window), "panel").Controls.Cast<ThumbnailCtrl>().ToArray()));
+                var archive = new XmlDocument();
+                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "user.lwa"));
+                Assert.NotNull(archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("Brick wall") + "']"));
             }
             finally
             {

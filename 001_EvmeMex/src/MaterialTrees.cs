@@ -2406,6 +2406,8 @@ namespace EvmeMex
 
         private void ResetSelection(object sender, EventArgs e)
         {
+            // The tree a drag starts from holds the mouse until the drop, and keeps its node till then.
+            if (((TreeView)sender).Capture) return;
             ((TreeView)sender).SelectedNode = null;
             this.ignoreevents1 = false;
         }

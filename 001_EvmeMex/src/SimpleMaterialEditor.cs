@@ -55,6 +55,9 @@ namespace EvmeMex
             this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 
             this.Visible = false;
+            // A material loaded while the studio is still hidden has its controls created (and
+            // their values pushed) only when the editor is first shown, just before this Load.
+            this.Load += (s, e) => ClearDirty();
         }
 
         /// <summary>

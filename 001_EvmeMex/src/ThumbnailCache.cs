@@ -45,8 +45,8 @@ namespace EvmeMex
             string hash = GetMd5Hash(id);
             string filePath = this.workingDirectory + hash;
 
-            // Saved as BMP whatever the name, and GetImage reads it back through Bitmap.
-            try { img.Save(filePath, ImageFormat.Bmp); }
+            // Saved as BMP whatever the name, through File as GetImage reads it back.
+            try { using (var fs = File.Create(filePath)) img.Save(fs, ImageFormat.Bmp); }
             catch (Exception) { return false; }
             return true;
         }

@@ -29,6 +29,9 @@ namespace EvmeMex
             tbar.ValueChanged += new System.EventHandler(this.tbar_ValueChanged);
             tbar.MouseUp += new MouseEventHandler(tbar_MouseUp);
             timer.Tick += new EventHandler(timer_Tick);
+            // A value typed or stepped in the box goes to the host here, as the box's text and
+            // arrows raise no KeyUp or MouseUp under Mono; a slider drag goes on its release.
+            nud.ValueChanged += (s, args) => { if (!tbar.Capture) EndOp(); };
         }
 
         /// <summary>

@@ -293,6 +293,9 @@ namespace EvmeMex
             if (this.ignoreevents) { return; }
             // Truncates on scaling, e.g. 0.12345 becomes position 123.
             tbar.Value = (int)(nud.Value * GlobalMultiplier);
+            // A value typed or stepped in the box goes to the host here, as the box's text and
+            // arrows raise no KeyUp or MouseUp under Mono; a slider drag goes on its release.
+            if (!tbar.Capture) EndOp();
         }
 
         private void tbar_MouseUp(object sender, MouseEventArgs e)
