@@ -114,6 +114,7 @@ namespace Tests
                 Private.Field<CheckBox>(style.stylePhotorealistic1, "cbReflection").Checked = false;
                 Assert.Equal("false", Setting(window, "style/photorealistic").GetAttribute("reflection"));
                 Assert.Equal("true", Setting(window, "style/photorealistic").GetAttribute("analyticaa"));
+                Assert.Equal("4", Setting(window, "style/photorealistic").GetAttribute("maxrefl"));
 
                 var quality = Private.Field<quality>(style.stylePhotorealistic1, "quality1");
                 Private.Field<NumericUpDown>(quality, "nudShadows").Value = 250;

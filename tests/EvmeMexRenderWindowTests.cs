@@ -191,6 +191,8 @@ namespace Tests
                     var render = new OfflineRender();
                     Assert.True(render.Initialise(settings, Globals.SESSION_FOLDER, "tmp_image", format));
                     Assert.True(render.PrepareRender(Path.Combine(Globals.SESSION_FOLDER, "tmp_image"), output, (int)Globals.EvmeMex_RenderModes.Production, 0, new Size(320, 200)));
+                    // The session's foreground (none in the sample) is set as the view sets it.
+                    Assert.Equal(new object[] { 0 }, LWHelper.Recorded(render.render.LW, "SVSetFGType"));
                     using (Modal.MessageBoxes(DialogResult.OK))
                         render.ShowDialog();
                     string written = output + "." + (format == "tiff" ? "tif" : format);

@@ -201,7 +201,7 @@ namespace EvmeMex
             // xpColor
             // 
             resources.ApplyResources(this.xpColor, "xpColor");
-            this.xpColor.Description = "";
+            this.xpColor.Description = "Color";
             this.xpColor.Name = "xpColor";
             this.xpColor.ValueChanged += new System.EventHandler(this.ValueChanged);
             // 

@@ -91,6 +91,7 @@ namespace EvmeMex
             Boolean loadPreview = (rendermode == (int)Globals.EvmeMex_RenderModes.Preview ? true : false);
             Boolean success = render.Load(loadPreview);
             if (!success) return false;
+            render.LoadFG();
 
             // Material modes are applied only when the settings hold a style with lwtype '0'.
             // Otherwise materialmode is ignored, even an unknown value.

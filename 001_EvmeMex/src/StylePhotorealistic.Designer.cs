@@ -27,6 +27,10 @@ namespace EvmeMex
             this.csAAOversampling = new CustomSliderControl();
             this.label46 = new System.Windows.Forms.Label();
             this.label45 = new System.Windows.Forms.Label();
+            this.label47 = new System.Windows.Forms.Label();
+            this.label48 = new System.Windows.Forms.Label();
+            this.label49 = new System.Windows.Forms.Label();
+            this.label50 = new System.Windows.Forms.Label();
             this.csMinRayContribution = new CustomSliderControl();
             this.csMaxReflection = new CustomSliderControl();
             this.csMaxRayBounces = new CustomSliderControl();
@@ -62,6 +66,10 @@ namespace EvmeMex
             this.tbGeneral.Controls.Add(this.csAAOversampling);
             this.tbGeneral.Controls.Add(this.label46);
             this.tbGeneral.Controls.Add(this.label45);
+            this.tbGeneral.Controls.Add(this.label47);
+            this.tbGeneral.Controls.Add(this.label48);
+            this.tbGeneral.Controls.Add(this.label49);
+            this.tbGeneral.Controls.Add(this.label50);
             this.tbGeneral.Controls.Add(this.csMinRayContribution);
             this.tbGeneral.Controls.Add(this.csMaxReflection);
             this.tbGeneral.Controls.Add(this.csMaxRayBounces);
@@ -146,6 +154,17 @@ namespace EvmeMex
             // 
             resources.ApplyResources(this.label45, "label45");
             this.label45.Name = "label45";
+            // 
+            // label47 to label50: the captions of the reflection and transparency sliders
+            // 
+            resources.ApplyResources(this.label47, "label47");
+            this.label47.Name = "label47";
+            resources.ApplyResources(this.label48, "label48");
+            this.label48.Name = "label48";
+            resources.ApplyResources(this.label49, "label49");
+            this.label49.Name = "label49";
+            resources.ApplyResources(this.label50, "label50");
+            this.label50.Name = "label50";
             // 
             // csMinRayContribution
             // 
@@ -239,6 +258,10 @@ namespace EvmeMex
         private CustomSliderControl csAAOversampling;
         private System.Windows.Forms.Label label46;
         private System.Windows.Forms.Label label45;
+        private System.Windows.Forms.Label label47;
+        private System.Windows.Forms.Label label48;
+        private System.Windows.Forms.Label label49;
+        private System.Windows.Forms.Label label50;
         private System.Windows.Forms.CheckBox cbReflection;
         private System.Windows.Forms.CheckBox cbTransparency;
         private CustomSliderControl csMinRayContribution;

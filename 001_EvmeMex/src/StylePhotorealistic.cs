@@ -58,13 +58,17 @@ namespace EvmeMex
             if (ignoreEvents) return;
             // Any edit means the panel no longer matches a named preset.
             txtName.Text = strings.CUSTOMSETTING;
-            csMaxReflection.setValue(csMaxRayBounces.Value, ignoreEvents);
-            csMaxTransmissionBounces.setValue(csMaxRayBounces.Value, ignoreEvents);
-            // These ranges match the designer Min/Max of the bounce slider (3..16) and the
-            // contribution sliders (2..10). Change both together or RescaleValue throws.
-            csMinRayContribution.setValue(RescaleValue(3, 16, 2, 10, csMaxRayBounces.Value, 0, true), ignoreEvents);
-            csMinReflectionRayContribution.setValue(RescaleValue(3, 16, 2, 10, csMaxRayBounces.Value, 0, true), ignoreEvents);
-            csMinTransmissionRayContribution.setValue(RescaleValue(3, 16, 2, 10, csMaxRayBounces.Value, 0, true), ignoreEvents);
+            // The maximum ray bounces set the other limits; an edit of any other field keeps them.
+            if (sender == csMaxRayBounces)
+            {
+                csMaxReflection.setValue(csMaxRayBounces.Value, ignoreEvents);
+                csMaxTransmissionBounces.setValue(csMaxRayBounces.Value, ignoreEvents);
+                // These ranges match the designer Min/Max of the bounce slider (3..16) and the
+                // contribution sliders (2..10). Change both together or RescaleValue throws.
+                csMinRayContribution.setValue(RescaleValue(3, 16, 2, 10, csMaxRayBounces.Value, 0, true), ignoreEvents);
+                csMinReflectionRayContribution.setValue(RescaleValue(3, 16, 2, 10, csMaxRayBounces.Value, 0, true), ignoreEvents);
+                csMinTransmissionRayContribution.setValue(RescaleValue(3, 16, 2, 10, csMaxRayBounces.Value, 0, true), ignoreEvents);
+            }
             XML xml = new XML(Globals.FindLSParent(this).Render.Root);
             xml.SaveToXML(this);
         }

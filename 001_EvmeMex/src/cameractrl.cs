@@ -43,7 +43,9 @@ namespace EvmeMex
             data.AddData("xto", nXTo.Value);
             data.AddData("yto", nYTo.Value);
             data.AddData("zto", nZTo.Value);
-            data.AddData("fov", (decimal)FOV());
+            // The focal length field holds whole millimetres, so the field of view is written only
+            // when the focal length is no longer the one shown for the camera's own.
+            if (cFocal.Value != shownFocal) data.AddData("fov", (decimal)FOV());
             data.AddData("upx", (decimal)upx);
             data.AddData("upy", (decimal)upy);
             data.AddData("upz", (decimal)upz);
@@ -108,6 +110,7 @@ namespace EvmeMex
             const double maxlen = 300;
             if (flen > maxlen) flen = maxlen;
             this.cFocal.setValue((int)(flen + 0.5), true);
+            shownFocal = cFocal.Value;
             ignoreEvents = false;
         }
 
@@ -193,6 +196,7 @@ namespace EvmeMex
         }
 
         private float upx, upy, upz;
+        private decimal shownFocal;
 
         
 

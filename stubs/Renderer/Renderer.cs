@@ -142,9 +142,11 @@ namespace EvmeMex
             string file = baseName + extensions[type];
             if (formats[type] == null)
             {
-                // Targa has no GDI+ encoder: an uncompressed 24-bit image, white.
-                var tga = new byte[18 + width * height * 3];
-                tga[2] = 2; tga[12] = (byte)width; tga[13] = (byte)(width >> 8); tga[14] = (byte)height; tga[15] = (byte)(height >> 8); tga[16] = 24;
+                // Targa has no GDI+ encoder: an uncompressed image, white, of 24 bits or (sub-type 1) 32 bits with 8 of alpha.
+                int depth = subType == 1 ? 4 : 3;
+                var tga = new byte[18 + width * height * depth];
+                tga[2] = 2; tga[12] = (byte)width; tga[13] = (byte)(width >> 8); tga[14] = (byte)height; tga[15] = (byte)(height >> 8); tga[16] = (byte)(depth * 8);
+                if (depth == 4) tga[17] = 8;
                 for (int i = 18; i < tga.Length; i++) tga[i] = 255;
                 File.WriteAllBytes(file, tga);
                 return true;
