@@ -13,7 +13,7 @@ namespace Tests
     {
         const string Project =
             "<Project><Settings><CustomNames Name='CustomNames'>" +
-            "<family Name='Project'><customName Name='Client' value='ACME' comment='main' /><customName Name='Amount' value='1234.5' comment='' /></family>" +
+            "<family Name='Project'><customName Name='Client' value='ACME' comment='main' formatType='Number' decimalPlaces='2' separator1000='True' negativeIndex='0' numberFormat='#,##0.00' /><customName Name='Amount' value='1234.5' comment='' /></family>" +
             "<family Name='Dates'><customName Name='Start' value='' comment='' /></family>" +
             "</CustomNames></Settings></Project>";
 
@@ -73,6 +73,8 @@ namespace Tests
             Assert.Equal(new[] { "Project", "Dates" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "Client", "Amount" }, root.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal("ACME", Grid(form).Rows[0].Cells[1].Value);
+            // The first name shows its own format from the start, and a start without an edit keeps it.
+            Assert.Equal("Number", ((TypeComboItem)Private.Field<ComboBox>(form, "_comboType").SelectedItem).Name);
 
             Private.Field<Button>(form, "_buttonAdd").PerformClick();
             root.Nodes[0].Text = "Client data";
@@ -86,6 +88,7 @@ namespace Tests
                 XmlNodeList families = Saved(xml).SelectNodes("//CustomNames[@Name='CustomNames']/family");
                 Assert.Equal(new[] { "Client data", "new family" }, families.Cast<XmlElement>().Select(f => f.GetAttribute("Name")));
                 Assert.Equal("ACME", ((XmlElement)families[0].SelectSingleNode("customName[@Name='Client']")).GetAttribute("value"));
+                Assert.Equal("#,##0.00", ((XmlElement)families[0].SelectSingleNode("customName[@Name='Client']")).GetAttribute("numberFormat"));
 
                 // The window sizes are kept beside the program and restored by the next start.
                 Assert.Equal(8, File.ReadAllLines(ZizesPath).Length);

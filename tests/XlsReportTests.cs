@@ -11,7 +11,7 @@ namespace Tests
     {
         static readonly string[][] Template =
         {
-            new[] { "", "Report for #Project.Client#" },
+            new[] { "", "Report for #Project.Client#", "#Project.Code#", "#Project.Note#" },
             new[] { "{header}", "#Description#", "#Quantity#" },
             new[] { "{start_l1}", "#Level1#", "#QLevel1#" },
             new[] { "{data_l1s}", "#ln#", "#Data#", "#QData#" },
@@ -25,7 +25,7 @@ namespace Tests
 
         const string Project =
             "<Project><Settings>" +
-            "<CustomNames Name='CustomNames'><Project><Client value='ACME' /><Amount value='1234.5' numberFormat='#,##0.00' /></Project></CustomNames>" +
+            "<CustomNames Name='CustomNames'><Project><Client value='ACME' /><Amount value='1234.5' numberFormat='#,##0.00' /><Code value='1,2,3' /><Note value='NaN' /></Project></CustomNames>" +
             "<Walls type='master' Decimal='2' unit='m2' value='10'><Kitchen type='zone' value='12.346' /><Hall type='zone' value='7' /><Store type='zone' value='1' /></Walls>" +
             "<Doors type='master' value='3'><D1 type='zone' value='1' /></Doors>" +
             "</Settings></Project>";
@@ -67,7 +67,8 @@ namespace Tests
 
             Assert.False(form.Visible);
             var sheet = Xls.Read(output);
-            Assert.Equal(new[] { "", "Report for ACME" }, Xls.Row(sheet, 0));
+            // Text that only looks like a number stays text.
+            Assert.Equal(new[] { "", "Report for ACME", "1,2,3", "NaN" }, Xls.Row(sheet, 0));
             Assert.DoesNotContain(Xls.Row(sheet, 1), c => c != "");
             Assert.Equal(new[] { "", "Description", "Quantity" }, Xls.Row(sheet, 2));
             Assert.Equal(new[] { "", "Walls", "10.00 m2" }, Xls.Row(sheet, 3));

@@ -223,16 +223,6 @@ namespace CustomNames
 		{
 			try
 			{
-				_xmlDocument.Load(_xmlFileName);
-				FindCustomNamesNode();
-				FillTree();
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show(ex.Message);
-			}
-			try
-			{
 				// The format-type file is loaded separately, so a failure here still leaves the
 				// names tree filled. Without a FormatType element, _formatTypeNode stays null and
 				// FillComboType throws into the catch below.
@@ -250,6 +240,17 @@ namespace CustomNames
 					}
 				}
 				FillComboType();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+			// The names come after the format types, so the first name shown selects its own.
+			try
+			{
+				_xmlDocument.Load(_xmlFileName);
+				FindCustomNamesNode();
+				FillTree();
 			}
 			catch (Exception ex)
 			{

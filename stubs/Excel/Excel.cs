@@ -3,6 +3,7 @@
 // hand the spreadsheet work to NPOI, which reads and writes the .xls/.xlt (and .xlsx) formats for real.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using NPOI.SS.UserModel;
 
 namespace Microsoft.Office.Interop.Excel
@@ -165,12 +166,23 @@ namespace Microsoft.Office.Interop.Excel
                         ICell cell = Cell(r, c, true);
                         if (value == null || value as string == "") cell.SetCellType(CellType.Blank);
                         // As in Excel, a string that reads as a number is stored as a number.
-                        else if (value is string && double.TryParse((string)value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out number)) cell.SetCellValue(number);
+                        else if (value is string && IsNumber((string)value, out number)) cell.SetCellValue(number);
                         else if (value is string) cell.SetCellValue((string)value);
                         else if (value is bool) cell.SetCellValue((bool)value);
                         else cell.SetCellValue(Convert.ToDouble(value));
                     }
             }
+        }
+
+        /// <summary>A finite number, with any thousands separators between groups of three digits.</summary>
+        static bool IsNumber(string text, out double number)
+        {
+            System.Globalization.NumberFormatInfo format = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
+            string digits = @"^[-+]?(\d{1,3}(" + Regex.Escape(format.NumberGroupSeparator) + @"\d{3})+|\d+)?(" + Regex.Escape(format.NumberDecimalSeparator) + @"\d*)?([eE][-+]?\d+)?$";
+            number = 0;
+            return Regex.IsMatch(text.Trim(), digits)
+                && double.TryParse(text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, format, out number)
+                && !double.IsInfinity(number);
         }
 
         /// <summary>Copies values and formats of these cells onto the same shape at Destination's top-left.</summary>
