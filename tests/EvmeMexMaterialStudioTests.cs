@@ -33,7 +33,20 @@ namespace Tests
             var tree = Private.Field<TreeView>(trees, "treeArchive");
             tree.SelectedNode = tree.Nodes[0];
             tree.SelectedNode = Category(trees);
+            return Thumbs(strip);
+        }
+
+        static ThumbnailCtrl[] Thumbs(PanelThumbnails2 strip)
+        {
             return Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+        }
+
+        /// <summary>An archive file of the install folder as it is stored.</summary>
+        static XmlDocument Archive(string file)
+        {
+            var archive = new XmlDocument();
+            archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", file));
+            return archive;
         }
 
         static string[] Names(ThumbnailCtrl[] thumbs)
@@ -73,8 +86,7 @@ namespace Tests
                 Private.Field<System.Collections.Generic.List<ComboBox>>(drop, "m_lists")[0].SelectedIndex = 1;
                 Assert.Equal("granite", drop.GetSelectedShader.Attributes["id"].Value);
                 Assert.True(editor.Save());
-                var archive = new XmlDocument();
-                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+                var archive = Archive("materials.lwa");
                 var saved = new XmlDocument();
                 saved.LoadXml(((XmlElement)archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("White paint") + "']")).GetAttribute("template"));
                 Assert.NotNull(saved.SelectSingleNode("//lw[@parameter='masonry']/droplistshader[@id='stones']/item[@id='granite']"));
@@ -127,25 +139,24 @@ namespace Tests
                 Private.Call(strip, "Thumb_MouseDown", thumbs[0], new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 using (new Modal("rename", f => { Private.Field<TextBox>(f, "txtName").Text = "Ivory paint"; Private.Field<Button>(f, "btnOK").PerformClick(); }))
                     menu[1].PerformClick();
-                thumbs = Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+                thumbs = Thumbs(strip);
                 Assert.Equal(3, thumbs.Length);
                 Assert.Contains("Ivory paint", Names(thumbs));
 
                 Private.Call(strip, "Thumb_MouseDown", thumbs.First(t => t.Description != "White paint"), new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 using (new Modal("rename", f => { Private.Field<TextBox>(f, "txtName").Text = "Navy paint"; Private.Field<Button>(f, "btnOK").PerformClick(); }))
                     menu[2].PerformClick();
-                thumbs = Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+                thumbs = Thumbs(strip);
                 Assert.Contains("Navy paint", Names(thumbs));
 
                 Private.Call(strip, "Thumb_MouseDown", thumbs.First(t => t.Description == "Navy paint"), new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 using (Modal.MessageBoxes(DialogResult.Yes))
                     menu[4].PerformClick();
-                thumbs = Private.Field<FlowLayoutPanel>(strip, "panel").Controls.Cast<ThumbnailCtrl>().ToArray();
+                thumbs = Thumbs(strip);
                 Assert.DoesNotContain("Navy paint", Names(thumbs));
 
                 // The archive file holds the result.
-                var archive = new XmlDocument();
-                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+                var archive = Archive("materials.lwa");
                 string[] stored = archive.SelectNodes("//material/@name").Cast<XmlAttribute>().Select(a => StringCoder.ToUFT8(a.Value)).ToArray();
                 Assert.Contains("Ivory paint", stored);
                 Assert.DoesNotContain("Navy paint", stored);
@@ -163,8 +174,7 @@ namespace Tests
 
         static string[] StoredFolders()
         {
-            var archive = new XmlDocument();
-            archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "materials.lwa"));
+            var archive = Archive("materials.lwa");
             return archive.SelectNodes("archive/folder/@name").Cast<XmlAttribute>().Select(a => StringCoder.ToUFT8(a.Value)).ToArray();
         }
 
@@ -234,9 +244,8 @@ namespace Tests
                 TreeNode user = Private.Field<TreeView>(trees, "treeArchive").Nodes[1].Nodes[0];
                 user.TreeView.SelectedNode = user;
                 Private.Call(trees, "treeArchive_DragDrop", trees, new DragEventArgs(new DataObject(brick.Tag), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-                Assert.Contains("Brick wall", Names(Private.Field<FlowLayoutPanel>(Strip(window), "panel").Controls.Cast<ThumbnailCtrl>().ToArray()));
-                var archive = new XmlDocument();
-                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "user.lwa"));
+                Assert.Contains("Brick wall", Names(Thumbs(Strip(window))));
+                var archive = Archive("user.lwa");
                 Assert.NotNull(archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("Brick wall") + "']"));
             }
             finally
@@ -287,11 +296,10 @@ namespace Tests
                 Private.Field<TextBox>(editor, "tbName").Text = "Green paint";
                 Private.Call(editor, "btnSave_Click", editor, EventArgs.Empty);
 
-                var archive = new XmlDocument();
-                archive.Load(Path.Combine(Studio.Install, "RESOURCE", "LW", "LWA", "user.lwa"));
+                var archive = Archive("user.lwa");
                 var saved = (XmlElement)archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("Green paint") + "']");
                 Assert.Contains("Painted wall", saved.GetAttribute("template"));
-                Assert.Single(Names(Private.Field<FlowLayoutPanel>(Strip(window), "panel").Controls.Cast<ThumbnailCtrl>().ToArray()), "Green paint");
+                Assert.Single(Names(Thumbs(Strip(window))), "Green paint");
                 Assert.Single(((collectionitem)tree.Nodes[1].Nodes[0].Tag).materials.Cast<materialitem>(), m => m.GetName() == StringCoder.ToBase64("Green paint"));
             }
             finally
