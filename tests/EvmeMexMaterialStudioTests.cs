@@ -92,10 +92,8 @@ namespace Tests
                 Assert.NotNull(saved.SelectSingleNode("//lw[@parameter='masonry']/droplistshader[@id='stones']/item[@id='granite']"));
 
                 // Values edited in the controls are saved with the material and come back when it is opened again.
-                var layers = (xmlnumericupdown)controls.First(c => c is xmlnumericupdown);
-                Private.Field<NumericUpDown>(layers, "nud").Value = 5;
-                Private.Call(layers, "nud_KeyUp", layers, new KeyEventArgs(Keys.Return));
-                // A value typed or stepped in a slider's box, with no key or mouse event of the box.
+                // A value typed or stepped in a box, with no key or mouse event of the box.
+                Private.Field<NumericUpDown>(controls.First(c => c is xmlnumericupdown), "nud").Value = 5;
                 Private.Field<NumericUpDown>(controls.OfType<xmlslider>().First(c => Private.Field<Label>(c, "lbint1").Text == "Gloss"), "nud").Value = 0.75m;
                 Private.Field<NumericUpDown>(controls.OfType<xmlinfiniteslider>().First(), "nud").Value = 4;
                 var roughness = (xmloptiontrackbar)controls.First(c => c is xmloptiontrackbar);

@@ -101,6 +101,16 @@ namespace Tests
                 Private.Call(panel, "UpdateSettings");
                 Assert.Equal(3m, Private.Field<NumericUpDown>(panel, "nXFrom").Value);
 
+                // The roll is kept with the camera, and the camera shown again gives it to the view and the panel.
+                Private.Field<CustomSliderControl>(panel, "cCameraRoll").setValue(10, false);
+                Assert.Equal("10", CameraSettings(window).GetAttribute("cameraroll"));
+                window.Uninitialise();
+                Assert.True(window.Initialise("default"));
+                view = window.splitters.m_RenderCtrl;
+                studio = view.m_CameraCtrl;
+                Assert.Equal(new object[] { 10.0 }, LWHelper.Recorded(view.m_rendersession.LW, "SVSetCameraRoll"));
+                Assert.Equal(10m, studio.CameraPosition.Controls.OfType<CustomSliderControl>().Single(c => c.Name == "cCameraRoll").Value);
+
                 // The camera menu works with the studio open; a new orientation re-frames the view.
                 Private.Field<CameraMenu>(view, "cameraMenu").Visible = true;
                 object[] frame = LWHelper.Recorded(view.m_rendersession.LW, "SVSize2");
@@ -119,27 +129,46 @@ namespace Tests
             LWRenderWindow window = Studio.Open();
             try
             {
-                var manager = new cameramanager();
-                Assert.True(manager.LoadCameras("default"));
-                using (new Modal("TextRequest", f =>
+                cameramanager manager = null;
+                // The dialog as the window shows it, acted on once and closed with the given button.
+                void Show(Action act, DialogResult result)
                 {
-                    Private.Field<TextBox>(f, "textIN").Text = "Garden";
-                    f.DialogResult = DialogResult.OK;
-                }))
-                    Private.Call(manager, "btnNew_Click", manager, EventArgs.Empty);
-                Assert.Equal("Garden", manager.Active.ToString());
-                Assert.True(IdCoder.isId(manager.Active.ID));
-                Assert.Equal(2, Globals.Cameras.m_root.SelectNodes("camera").Count);
-
-                using (Modal.MessageBoxes(DialogResult.Yes))
-                    Private.Call(manager, "btnDelete_Click", manager, EventArgs.Empty);
-                Assert.Equal(1, Globals.Cameras.m_root.SelectNodes("camera").Count);
-
-                using (Modal messages = Modal.MessageBoxes(DialogResult.OK))
-                {
-                    Private.Call(manager, "btnDelete_Click", manager, EventArgs.Empty);
-                    Assert.Equal(strings.DELETECAMERATITLE, messages.Seen.Single());
+                    using (new Modal("cameramanager", f => { if (f == manager) return; manager = (cameramanager)f; act(); f.DialogResult = result; }))
+                        Assert.True(window.splitters.DoCameraManager());
                 }
+                void New()
+                {
+                    using (new Modal("TextRequest", f =>
+                    {
+                        Private.Field<TextBox>(f, "textIN").Text = "Garden";
+                        f.DialogResult = DialogResult.OK;
+                    }))
+                        Private.Call(manager, "btnNew_Click", manager, EventArgs.Empty);
+                }
+                ListBox List() => Private.Field<ListBox>(manager, "lstCameras");
+                int Count() => Globals.Cameras.m_root.SelectNodes("camera").Count;
+
+                // Cancel leaves the session's cameras as they were; OK keeps the new one.
+                Show(New, DialogResult.Cancel);
+                Assert.Equal(1, Count());
+                string added = null;
+                Show(() => { New(); added = manager.Active.ToString() + " " + manager.Active.ID; List().SelectedIndex = 0; }, DialogResult.OK);
+                Assert.Equal(2, Count());
+                Assert.StartsWith("Garden ", added);
+                Assert.True(IdCoder.isId(added.Substring(7)));
+
+                // The default camera is not deleted; the other one is, on OK.
+                Modal messages = null;
+                Show(() =>
+                {
+                    List().SelectedIndex = 1;
+                    using (Modal.MessageBoxes(DialogResult.Yes))
+                        Private.Call(manager, "btnDelete_Click", manager, EventArgs.Empty);
+                    using (messages = Modal.MessageBoxes(DialogResult.OK))
+                        Private.Call(manager, "btnDelete_Click", manager, EventArgs.Empty);
+                }, DialogResult.OK);
+                Assert.Equal(strings.DELETECAMERATITLE, messages.Seen.Single());
+                Assert.Equal(1, Count());
                 Assert.Equal("default", manager.Active.ID);
             }
             finally

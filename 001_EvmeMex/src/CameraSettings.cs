@@ -88,6 +88,8 @@ namespace EvmeMex
             // of them.
             createScreenTabs();
             this.resChanged += new EventHandler(resolution_changed);
+            cameraCtrl1.Render = render;
+            new XML(render.Root).LoadFromXML(cameraCtrl1);
         }
 
 

@@ -324,6 +324,11 @@ namespace EvmeMex
             {
                 return false;
             }
+            // The roll is sent only for a camera saved with one.
+            if (attrs.GetString("cameraroll", null) != null && !LWHelper.SVSetCameraRoll(LW, (double)attrs.GetDecimal("cameraroll", 0))) // LW is not engine dependent 
+            {
+                return false;
+            }
             return true;
         }
         /// <summary>

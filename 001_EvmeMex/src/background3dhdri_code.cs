@@ -98,6 +98,9 @@ namespace EvmeMex
 
         private void btnBrowseFiles_Click(object sender, EventArgs e)
         {
+            if (!BrowseForFile())
+                return;
+            Globals.RefreshRender(this, 0, true);
         }
 
         private Boolean BrowseForFile()
@@ -113,8 +116,9 @@ namespace EvmeMex
             //if it is not in our image folder copy it over
             String path;
             // GetDirectoryName drops the trailing separator, so one is added before the
-            // case-insensitive prefix test against HDRI_DIR.
-            String dir = System.IO.Path.GetDirectoryName(fileChooser.FileName) + @"\";
+            // case-insensitive prefix test against HDRI_DIR. The chosen path is compared and stored
+            // with backslashes, as the data folder is named.
+            String dir = System.IO.Path.GetDirectoryName(fileChooser.FileName).Replace('/', '\\') + @"\";
             Boolean copied = dir.StartsWith(Globals.HDRI_DIR, StringComparison.CurrentCultureIgnoreCase);
             // Files outside HDRI_DIR are copied in first and then referenced by their new location
             // there.
@@ -126,12 +130,15 @@ namespace EvmeMex
                 path = Globals.HDRI_DIR + fileChooser.SafeFileName;
             }
             else
-                path = fileChooser.FileName;
+                path = fileChooser.FileName.Replace('/', '\\');
 
             //remove the smdata path by getting our datafolder and removing it
             path = path.Replace(Globals.SMDATA_DIR, "");
 
-            return true;
+            this.txtFilePath.Text = path;
+            XML xml = new XML(Globals.FindLSParent(this).Render.Root);
+            xml.SaveToXML(this);
+            return LWHelper.SVSetBGHDRIFile(Globals.FindLSParent(this).Render.LW, path);
         }
 
         private Boolean CopyFileToResources(String path)

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -7,7 +8,8 @@ namespace EvmeMex
 {
     /// <summary>
     /// The session's cameras (Globals.Cameras): choose the active one, add a new one (a copy of the
-    /// current camera's settings) or delete one; the default camera cannot be deleted.
+    /// current camera's settings) or delete one; the default camera cannot be deleted. Additions and
+    /// deletions reach the session's cameras on OK only.
     /// </summary>
     public class cameramanager : Form
     {
@@ -60,7 +62,6 @@ namespace EvmeMex
             var node = (XmlElement)source.CloneNode(true);
             node.SetAttribute("id", IdCoder.getNewId());
             node.SetAttribute("name", request.GetText());
-            Globals.Cameras.m_root.AppendChild(node);
             var camera = new acamera(node);
             lstCameras.Items.Add(camera);
             lstCameras.SelectedItem = camera;
@@ -81,9 +82,21 @@ namespace EvmeMex
                 MessageBox.Show(strings.DELETECAMERAERROR, strings.DELETECAMERATITLE);
                 return;
             }
-            camera.Node.ParentNode.RemoveChild(camera.Node);
             lstCameras.Items.Remove(camera);
             if (lstCameras.Items.Count > 0) lstCameras.SelectedIndex = 0;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (DialogResult == DialogResult.OK)
+            {
+                var listed = lstCameras.Items.Cast<acamera>().Select(c => c.Node).ToList();
+                foreach (XmlNode node in Globals.Cameras.m_root.SelectNodes("camera").Cast<XmlNode>().ToList())
+                    if (!listed.Contains(node)) Globals.Cameras.m_root.RemoveChild(node);
+                foreach (XmlNode node in listed)
+                    if (node.ParentNode == null) Globals.Cameras.m_root.AppendChild(node);
+            }
+            base.OnFormClosed(e);
         }
     }
 }

@@ -149,6 +149,9 @@ namespace EvmeMex
             {
                 MessageBox.Show("Error: " + ex.Message, "Error loading control values");
             }
+            // A value typed or stepped in the box goes to the host here, as the box's text and
+            // arrows raise no KeyUp or MouseUp under Mono.
+            nud.ValueChanged += (s, ev) => EndOp();
         }
         public xmlnumericupdown()
         {
