@@ -50,13 +50,13 @@ namespace Tests
             return doc;
         }
 
-        /// <summary>Chooses a format type for the current name and lets its editor write it, as leaving the combo does.</summary>
+        /// <summary>Chooses a format type for the current name as a click in the combo's list does, with no Leave of the combo.</summary>
         static void SetFormat(FormNames form, string type)
         {
             var combo = Private.Field<ComboBox>(form, "_comboType");
             combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == type);
             Application.DoEvents();
-            Private.Call(form, "UpdateFormatType");
+            Private.Call(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
         }
 
         static string ZizesPath
@@ -117,6 +117,9 @@ namespace Tests
             // A name typed into the new row is reported while it is still in the cell's editor.
             int added = grid.Rows.Add();
             grid.CurrentCell = grid.Rows[added].Cells[0];
+            // Only entered, the new row's untouched name cell reported as changed makes no name.
+            Private.Call(form, "_dataGrid_CellValueChanged", grid, new DataGridViewCellEventArgs(0, added));
+            Assert.Null(grid.Rows[added].Tag);
             grid.BeginEdit(false);
             grid.EditingControl.Text = "Tax";
             Private.Call(form, "UpdateAttrsOfXmlNode", 0);
@@ -172,16 +175,20 @@ namespace Tests
             ContextMenuStrip menu = grid.ContextMenuStrip;
             Assert.Equal(4, menu.Items.Count);
 
-            grid.CurrentCell = grid.Rows[1].Cells[0];
+            // A value still being typed is the one formatted.
+            grid.CurrentCell = grid.Rows[1].Cells[1];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "2000";
             using (new Modal("FormatStringForm", f =>
             {
                 var combo = Private.Field<ComboBox>(f, "_comboType");
-                combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == "Percentage");
+                combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == "Number");
                 Application.DoEvents();
                 Private.Field<Button>(f, "_buttonOK").PerformClick();
             }))
                 menu.Items[0].PerformClick();
-            Assert.Equal("0.000%", ((XmlElement)grid.Rows[1].Tag).GetAttribute("numberFormat"));
+            Assert.Equal("0.000", ((XmlElement)grid.Rows[1].Tag).GetAttribute("numberFormat"));
+            Assert.Equal("2000.000", grid.Rows[1].Cells[1].Value);
 
             grid.Rows[0].Selected = true;
             using (Modal.MessageBoxes(DialogResult.Yes))

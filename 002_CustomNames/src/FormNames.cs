@@ -418,6 +418,8 @@ namespace CustomNames
 		{
 			try
 			{
+				// A value still being typed is committed first, so it is the one formatted.
+				_dataGrid.EndEdit();
 				if(_dataGrid.CurrentRow != null)
 				{
 					// Rows that were never edited have no XmlNode and cannot be formatted.
@@ -525,6 +527,10 @@ namespace CustomNames
 				curName = _dataGrid.CurrentRow.Cells[_columnName.Name].Value.ToString();
 			else if(!string.IsNullOrEmpty(_dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue as string))
 				curName = (string)_dataGrid.CurrentRow.Cells[_columnName.Name].EditedFormattedValue;
+			// A new row only entered, with nothing typed in it, makes no name.
+			else if(_dataGrid.CurrentRow.Tag == null && string.IsNullOrEmpty(_dataGrid.CurrentRow.Cells[_columnValue.Name].EditedFormattedValue as string)
+				&& string.IsNullOrEmpty(_dataGrid.CurrentRow.Cells[_columnComment.Name].EditedFormattedValue as string))
+				return;
 
 			if(_dataGrid.CurrentRow.Cells[_columnValue.Name].Value != null)
 				curValue = _dataGrid.CurrentRow.Cells[_columnValue.Name].Value.ToString();
@@ -960,8 +966,8 @@ namespace CustomNames
 
 		/// <summary>
 		/// Writes formatType and the active editor's settings to CurrentXmlNode, then refreshes the
-		/// current cell. It runs when focus leaves the combo or the property group, so editor
-		/// changes reach the XML only then.
+		/// current cell. It runs when a type is chosen in the combo and when focus leaves the combo
+		/// or the property group, so other editor changes reach the XML only then.
 		/// </summary>
 		private void UpdateFormatType()
 		{
@@ -1405,6 +1411,7 @@ namespace CustomNames
             this._comboType.Name = "_comboType";
             this._comboType.SelectedIndexChanged += new System.EventHandler(this._comboType_SelectedIndexChanged);
             this._comboType.Leave += new System.EventHandler(this._comboType_Leave);
+            this._comboType.SelectionChangeCommitted += new System.EventHandler(this._comboType_Leave);
             // 
             // label1
             // 
