@@ -109,7 +109,7 @@ namespace Tests
                 view = window.splitters.m_RenderCtrl;
                 studio = view.m_CameraCtrl;
                 Assert.Equal(new object[] { 10.0 }, LWHelper.Recorded(view.m_rendersession.LW, "SVSetCameraRoll"));
-                Assert.Equal(10m, studio.CameraPosition.Controls.OfType<CustomSliderControl>().Single(c => c.Name == "cCameraRoll").Value);
+                Assert.Equal(10m, Private.Field<CustomSliderControl>(studio.CameraPosition, "cCameraRoll").Value);
 
                 // The camera menu works with the studio open; a new orientation re-frames the view.
                 Private.Field<CameraMenu>(view, "cameraMenu").Visible = true;
@@ -151,11 +151,11 @@ namespace Tests
                 // Cancel leaves the session's cameras as they were; OK keeps the new one.
                 Show(New, DialogResult.Cancel);
                 Assert.Equal(1, Count());
-                string added = null;
-                Show(() => { New(); added = manager.Active.ToString() + " " + manager.Active.ID; List().SelectedIndex = 0; }, DialogResult.OK);
+                acamera added = null;
+                Show(() => { New(); added = manager.Active; List().SelectedIndex = 0; }, DialogResult.OK);
                 Assert.Equal(2, Count());
-                Assert.StartsWith("Garden ", added);
-                Assert.True(IdCoder.isId(added.Substring(7)));
+                Assert.Equal("Garden", added.ToString());
+                Assert.True(IdCoder.isId(added.ID));
 
                 // The default camera is not deleted; the other one is, on OK.
                 Modal messages = null;
