@@ -114,18 +114,29 @@ namespace Tests
             var picker = Private.Field<DateTimePicker>(form, "_dateTimePicker");
             picker.Value = new DateTime(2024, 3, 5, 10, 30, 0);
 
+            // Only entered, the new row's untouched name cell reported as changed makes no name;
+            // under Mono the row stays, with an empty name and no node.
+            int entered = grid.Rows.Add();
+            grid.CurrentCell = grid.Rows[entered].Cells[0];
+            Private.Call(form, "_dataGrid_CellValueChanged", grid, new DataGridViewCellEventArgs(0, entered));
+            Assert.Null(grid.Rows[entered].Tag);
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            grid.Rows[entered].Cells[0].Value = "";
+
             // A name typed into the new row is reported while it is still in the cell's editor.
             int added = grid.Rows.Add();
             grid.CurrentCell = grid.Rows[added].Cells[0];
-            // Only entered, the new row's untouched name cell reported as changed makes no name.
-            Private.Call(form, "_dataGrid_CellValueChanged", grid, new DataGridViewCellEventArgs(0, added));
-            Assert.Null(grid.Rows[added].Tag);
             grid.BeginEdit(false);
             grid.EditingControl.Text = "Tax";
             Private.Call(form, "UpdateAttrsOfXmlNode", 0);
             Assert.Equal("Tax", ((XmlElement)grid.Rows[added].Tag).GetAttribute("Name"));
             grid.EndEdit();
             Private.Call(form, "_dataGrid_Leave", grid, EventArgs.Empty);
+            // The entered row makes no tree name, so the tree's Tax, chosen after the root, selects Tax's row.
+            var tree = Private.Field<TreeView>(form, "_treeViewNames");
+            tree.SelectedNode = Root(form);
+            tree.SelectedNode = Root(form).Nodes[0].LastNode;
+            Assert.Equal("Tax", grid.CurrentRow.Cells[0].Value);
 
             Private.Field<Button>(form, "_buttonOK").PerformClick();
             File.Delete(ZizesPath);
@@ -187,6 +198,8 @@ namespace Tests
                 Private.Field<Button>(f, "_buttonOK").PerformClick();
             }))
                 menu.Items[0].PerformClick();
+            // The side panel shows what the dialog wrote, so its next Leave keeps it.
+            Private.Call(form, "_comboType_Leave", null, EventArgs.Empty);
             Assert.Equal("0.000", ((XmlElement)grid.Rows[1].Tag).GetAttribute("numberFormat"));
             Assert.Equal("2000.000", grid.Rows[1].Cells[1].Value);
 

@@ -480,6 +480,9 @@ namespace CustomNames
 							// text.
 							_dataGrid.CurrentRow.Cells[_columnValue.Index].Value = currentFormatStringForm.StrVal;
 						}
+						// The side panel is shown again from what the dialog wrote, so its next
+						// Leave doesn't write the old settings back.
+						_dataGrid_RowEnter(_dataGrid, new DataGridViewCellEventArgs(0, _dataGrid.CurrentRow.Index));
 
 					}
 				}
@@ -828,9 +831,9 @@ namespace CustomNames
 		    treeNode.Nodes.Clear();
 		    foreach (DataGridViewRow row in _dataGrid.Rows)
 		    {
-			    // The new-row placeholder and rows without a name are skipped. A row's Tag is null
-			    // if the row was never edited.
-			    if (row.Cells[_columnName.Name].Value != null)
+			    // The new-row placeholder, rows without a name and rows never edited (Tag null) are
+			    // skipped, so each name node's index is its row's index in CopyTreeNodeToGrid.
+			    if (row.Cells[_columnName.Name].Value != null && row.Tag != null)
 			    {
 				    TreeNode nodeName = treeNode.Nodes.Add(row.Cells[_columnName.Name].Value.ToString());
 				    nodeName.Tag = row.Tag;
