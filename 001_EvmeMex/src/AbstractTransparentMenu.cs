@@ -11,6 +11,7 @@ namespace EvmeMex
         public const double BUTTON_RATIO = 15;
         public const int MINIMUM_BUTTON_SIZE = 31;
         bool visible;
+        int lastParentWidth, lastParentHeight;
         public abstract int getColCount();
         public abstract int getRowCount();
         public abstract void move(int parentWidth, int parentHeight);
@@ -32,6 +33,7 @@ namespace EvmeMex
                 Bitmap underlyingimage = new Bitmap(Width, Height,PixelFormat.Format32bppArgb);
                 Graphics g = Graphics.FromImage(underlyingimage);
                 g.CopyFromScreen(location.X, location.Y, 0, 0, underlyingimage.Size, CopyPixelOperation.SourceCopy);
+                g.Dispose();
                 BackgroundImage = underlyingimage;
             }
             setControlsVisible(this, true);
@@ -60,10 +62,12 @@ namespace EvmeMex
         public void handleMouseEvent(MouseEventArgs m, int parentWidth,int parentHeight)
         {
             // A size change of the parent hides the menu before resizing, so the old snapshot is
-            // never shown at the new size; resize runs whenever width or height differs from the
-            // parent's.
-            if (parentWidth != Width || parentHeight !=Height)
+            // never shown at the new size; resize runs only when the parent's width or height
+            // differs from the one last seen.
+            if (parentWidth != lastParentWidth || parentHeight != lastParentHeight)
             {
+                lastParentWidth = parentWidth;
+                lastParentHeight = parentHeight;
                 hide();
                 resize(parentWidth,parentHeight);
             }

@@ -59,6 +59,8 @@ namespace EvmeMex
             if (!SetColor(colour)) { return; }
 
             txtName.Text = strings.CUSTOMSETTING;
+            // Saved again, so the stored name is the custom one too.
+            new XML(Globals.FindLSParent(this).Render.Root).SaveToXML(this);
         }
 
         public void apply(int index)

@@ -69,10 +69,8 @@ namespace EvmeMex
                 if (decimal.TryParse(strHardness, 
                                      System.Globalization.NumberStyles.Any,
                                      System.Globalization.CultureInfo.InvariantCulture, 
-                                     out decHardness) == false)
-                    return;
-
-                this.cscHorizonBlend.setValue(decHardness, true);
+                                     out decHardness))
+                    this.cscHorizonBlend.setValue(decHardness, true);
             }
 
             loadColor = data.GetDataAsColor("colreflsky");
@@ -158,7 +156,10 @@ namespace EvmeMex
             // apply the loaded bg values to the engine
             bool updated = Globals.FindLSParent(this).Render.LoadBG();
             if (updated == false)
-                return;            
+            {
+                this.ignoreEvents = false;
+                return;
+            }
                                                  
             // now that we are done, queue up a render to view it
             Globals.RefreshRender(this, 0, true);                    

@@ -55,6 +55,7 @@ namespace EvmeMex
             // other than "True" or "False", in any case.
             if (foregroundEn != null)
                 chkForegeround.Checked = bool.Parse(foregroundEn);
+            foregroundImageMask1.Enabled = chkForegeround.Checked;
 
             ignoreEvent = false;
         }
@@ -176,9 +177,10 @@ namespace EvmeMex
                 File.Copy(path, dest, true);
                 return true;
             }
-            catch (IOException e)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
-                // Only IOException is shown to the user; other exception types leave the method.
+                // I/O and access failures are shown to the user; other exception types leave the
+                // method.
                 var message = String.Format("{0} - {1}", strings.ERRFILECOPY, e.Message);
                 MessageBox.Show(message);
                 return false;
@@ -197,9 +199,7 @@ namespace EvmeMex
             switch (((Control)sender).Name)
             {
                 case "chkForegeround":
-                    // Toggles rather than copying Checked, so it only follows checkbox changes
-                    // made while events are not suppressed.
-                    foregroundImageMask1.Enabled = !foregroundImageMask1.Enabled;
+                    foregroundImageMask1.Enabled = chkForegeround.Checked;
                     break;
                 case "BorderColourPicker":
                     Color clr = BorderColourPicker.getColour();

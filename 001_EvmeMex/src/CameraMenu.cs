@@ -524,10 +524,10 @@ namespace EvmeMex {
 			locked = !locked;
 			if (locked) {
 				enableButtons(false);
-				Globals.XmlCamera.SetCameraLock(Globals.FindRenderWindow(this).GetCamera(), true);
+				Globals.XmlCamera?.SetCameraLock(Globals.FindRenderWindow(this).GetCamera(), true);
 			} else {
 				enableButtons(true);
-				Globals.XmlCamera.SetCameraLock(Globals.FindRenderWindow(this).GetCamera(), false);
+				Globals.XmlCamera?.SetCameraLock(Globals.FindRenderWindow(this).GetCamera(), false);
 			}
 		}
 	}

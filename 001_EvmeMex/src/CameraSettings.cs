@@ -139,7 +139,7 @@ namespace EvmeMex
             data.Clear();
 
             data.Add(new RadioButtonData("576i 16:9", "(16 : 11)", new Size(1048, 576)));
-            data.Add(new RadioButtonData("576i 4:3", "(12 : 11)", new Size(768, 567)));
+            data.Add(new RadioButtonData("576i 4:3", "(12 : 11)", new Size(768, 576)));
             data.Add(new RadioButtonData("576i 16:9", "(16 : 11)", new Size(1024, 576)));
             createGUI(tabPage12, data, strings.RATIO);
             data.Clear();
@@ -371,6 +371,7 @@ namespace EvmeMex
             latestResolution = resolution;
             // All presets are unchecked first so only those matching the new size end up checked.
             uncheckAll(this.Controls, null);
+            latestRadioButton = null;
             CheckRadioButtonByResolution(this.Controls, resolution );
 
             // Stops pixels_ValueChanged from converting after each single value; the conversion
@@ -641,6 +642,7 @@ namespace EvmeMex
 
             ignoreEvents = true;
             uncheckAll(this.Controls, null);
+            latestRadioButton = null;
             ignoreEvents = false;
             // The pixel boxes are read in both modes, since millimetre edits are converted into
             // them. The cast truncates, so 1181.10 becomes 1181.
@@ -864,13 +866,13 @@ namespace EvmeMex
         {
             data.AddData("resolutionx", latestResolution.Width);
             data.AddData("resolutiony", latestResolution.Height);
-            data.AddData("islandscape", this.isLandscape());
 
             // A save raised while a preset is checked from code (ignoreResEvent set, as in
-            // SetResolution during LoadFromXML) writes only size and orientation. It leaves out
-            // the mode and tab keys, which LoadFromXML reads after that save.
+            // SetResolution during LoadFromXML) writes only the size. It leaves out the
+            // orientation, mode and tab keys, which LoadFromXML reads after that save.
             if (!ignoreResEvent)
             {
+                data.AddData("islandscape", this.isLandscape());
                 data.AddData("custommm", this.rbCustomMM.Checked);
                 data.AddData("custompixels", this.rbCustomPixels.Checked);
                 data.AddData("parentabindex", this.FrameType.SelectedIndex);

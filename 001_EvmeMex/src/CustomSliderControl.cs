@@ -70,9 +70,9 @@ namespace EvmeMex
 			{
 				mult = (decimal) Math.Pow(10, value);
 				nudCustom.DecimalPlaces = value;
-				// Only the trackbar maximum is rescaled here, e.g. Maximum 255 with 1 place gives
-				// 2550.
+				// Both trackbar limits are rescaled here, e.g. Maximum 255 with 1 place gives 2550.
 				tbCustom.Maximum = ((int)(nudCustom.Maximum * mult));
+				tbCustom.Minimum = ((int)(nudCustom.Minimum * mult));
 			}
 		}
 

@@ -124,8 +124,9 @@ namespace EvmeMex
                 // a separator.
                 string f = string.Format("{0}{1}", Globals.TCACHE.workingDirectory, file);
                 FileStream fs = new FileStream(f, FileMode.Open, FileAccess.Read);
-                // Any failure to open or decode the file leaves img as defimg and is swallowed.
-                img = Image.FromStream(fs);
+                // Any failure to open or decode the file leaves img as defimg and is swallowed. The
+                // copy keeps the image usable once the stream is closed.
+                using (Image decoded = Image.FromStream(fs)) img = new Bitmap(decoded);
                 fs.Close();
             }
             catch (Exception) { }

@@ -128,6 +128,9 @@ namespace EvmeMex
                 var xml = new XML(Globals.FindLSParent(this).Render.Root);
                 xml.SaveToXML(this);
             }
+            // The option lists follow the loaded formats.
+            this.cmbTIFF.Enabled = this.chTIFF.Checked;
+            this.cmbTGA.Enabled = this.chTGA.Checked;
             ignoreSave = false;
             ignoreEvents = false;
         }

@@ -116,10 +116,11 @@ namespace EvmeMex
 
         /// <summary>
         /// Swaps the visible tab pages. The pages and their panels are kept and re-added, so their
-        /// settings survive.
+        /// settings survive; the selection changes this makes apply and save nothing.
         /// </summary>
         public void Disable(bool disabled)
         {
+            this.ignoreTabChange = true;
             if (disabled)
             {
                 HideAllTabs();
@@ -128,6 +129,7 @@ namespace EvmeMex
             {
                 ShowAllTabs();
             }
+            this.ignoreTabChange = false;
         }
 
         private void HideAllTabs()

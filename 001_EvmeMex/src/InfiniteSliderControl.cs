@@ -81,7 +81,7 @@ namespace EvmeMex
         public void setValue(decimal newValue, bool ignoreEvent)
         {
             this.ignoreEvents = ignoreEvent;
-            nudCustom.Value = (int)newValue;
+            nudCustom.Value = newValue;
             this.ignoreEvents = false;
         }
 
@@ -156,6 +156,8 @@ namespace EvmeMex
 
         private void tbCustom_MouseUp(object sender, MouseEventArgs e)
         {
+            // Springs back on every release, even before a tick changed the value.
+            tbCustom.Value = 0;
             EndOp();
         }
 

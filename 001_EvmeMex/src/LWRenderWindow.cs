@@ -25,6 +25,8 @@ namespace EvmeMex
 
         protected override void Dispose(bool disposing)
         {
+            // A window disposed without Uninitialise still gives its camera back.
+            if (disposing) Uninitialise();
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -49,7 +49,7 @@ namespace EvmeMex
             String query = String.Format("light/interiors[@index='{0}']/rtlight", index);
             // For index 3 the query is light/interiors[@index='3']/rtlight.
             XmlNode rtlightnode = Globals.DefaultXML.GetRoot().SelectSingleNode(query);
-            if (rtlightnode == null) return;
+            if (rtlightnode == null) { ignoreEvents = false; return; }
 
             // Copy the entry in the defaults file into the current xml file
             // This way, the 'rtlight' node will be loaded when
@@ -60,7 +60,7 @@ namespace EvmeMex
             // along with the copied rtlight node.
             SaveAllXml();
             bool done = Globals.FindLSParent(this).Render.LoadLight(true); // Reload the light file
-            if (!done) return;
+            if (!done) { ignoreEvents = false; return; }
 
             Globals.RefreshRender(this, 0, true); // Refresh the materials' sphere
             ignoreEvents = false;
@@ -94,6 +94,8 @@ namespace EvmeMex
         /// </summary>
         public void LoadFromXML(XMLData data)
         {
+            // An apply in progress keeps its flag set for the loads that follow this one.
+            bool wasIgnoring = ignoreEvents;
             ignoreEvents = true;
             txtName.Text = data.GetData2("name", "Unknown");
             m_index = data.GetDataAsInt2("index", 0);
@@ -101,7 +103,7 @@ namespace EvmeMex
             TParent.SelectedIndex = m_index;
 
             lightSky1.SetLWParameters(2, m_index);
-            ignoreEvents = false;
+            ignoreEvents = wasIgnoring;
         }
 
         public void SaveToXML(XMLData data)

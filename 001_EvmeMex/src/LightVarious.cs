@@ -140,7 +140,9 @@ namespace EvmeMex
         {
             // Raised while the fields and the shared thumbnail index are set, so a
             // LightEnabledChanged fired by a sub-control does not push a realtime light update
-            // halfway through the load.
+            // halfway through the load. An apply in progress keeps its flag set for the loads
+            // that follow this one.
+            bool wasIgnoring = ignoreEvents;
             ignoreEvents = true;
 
             txtName.Text = data.GetData2("name", "Unknown");
@@ -152,7 +154,7 @@ namespace EvmeMex
             //sets the lightsky
             lightSky1.SetLWParameters(4, m_index);
 
-            ignoreEvents = false;
+            ignoreEvents = wasIgnoring;
         }
 
         public void SaveToXML(XMLData data)

@@ -43,7 +43,10 @@ namespace EvmeMex
             System.Xml.XmlNode rtlight = Globals.DefaultXML.GetRoot().SelectSingleNode(path);
             // Presets without an rtlight node stop here, so nothing is copied or saved.
             if (rtlight == null)
+            {
+                ignoreEvents = false;
                 return;
+            }
             LWXml.AddNodeFromDefaults(rtlight, Globals.FindLSParent(this).Render.Root, "rtlight");
 
             //save the controls that apply to render light node, in case the user doesnt change any setting
@@ -52,7 +55,10 @@ namespace EvmeMex
             //load the render light to be realtime, if we return false the light is not realtime so ignore the rest
             Boolean v = Globals.FindLSParent(this).Render.LoadLight(true);
             if (!v)
+            {
+                ignoreEvents = false;
                 return;
+            }
 
             //refresh the render
             Globals.RefreshRender(this,0,true);

@@ -13,10 +13,13 @@ namespace EvmeMex
             try
             {
                 fs = new FileStream(file, FileMode.Open, FileAccess.Read);
-                // Zoom Size
-                Size size = Zoom( frame, Image.FromStream(fs).Size, true );
-                // Get the Thumbnail
-                image = Image.FromStream(fs).GetThumbnailImage( size.Width, size.Height, null, System.IntPtr.Zero);
+                using (Image full = Image.FromStream(fs))
+                {
+                    // Zoom Size
+                    Size size = Zoom( frame, full.Size, true );
+                    // Get the Thumbnail
+                    image = full.GetThumbnailImage( size.Width, size.Height, null, System.IntPtr.Zero);
+                }
             }
             catch(Exception)
             {

@@ -41,9 +41,8 @@ namespace EvmeMex
             if (templateMaterial == null)
                 return material;
 
-            // "//@id" searches the whole document, so this is the first id attribute in document
-            // order, not necessarily that of templateMaterial.
-            var templateid = templateMaterial.SelectSingleNode("//@id").Value;
+            // The id attribute of templateMaterial itself.
+            var templateid = templateMaterial.SelectSingleNode("@id").Value;
             var newMaterial = new XmlDocument();
             XmlNode newMaterialNode = null;
 
@@ -104,13 +103,13 @@ namespace EvmeMex
         private static XmlDocument UnifyTemplates(XmlDocument newMaterial, XmlNodeList materialLWs)
         {
             // Each old lw replaces the whole content of the parent of the first new lw with the
-            // same parameter. An lw without a parameter attribute throws, and an empty one stops
-            // the loop with the rest unmerged.
+            // same parameter. An lw without a parameter attribute throws, and an empty one is
+            // skipped.
             for (var i = 0; i < materialLWs.Count; i++)
             {
                 var parameter = materialLWs[i].SelectSingleNode("@parameter").Value;
                 if (parameter == "") // no parameter
-                    return newMaterial;
+                    continue;
                 // Copy material lw to new material template
                 if (newMaterial.SelectSingleNode(string.Format(
                     "//lw[@parameter='{0}']", parameter)) != null)

@@ -622,6 +622,8 @@ namespace EvmeMex
 
             TreeNode node = treeArchive.SelectedNode;
             collectionitem cat = (collectionitem)node.Tag;
+            // The first material names the archive and category for the translation update below.
+            materialitem first = cat.materials.Count > 0 ? (materialitem)cat.materials[0] : null;
 
             while (cat.materials.Count > 0)
             {
@@ -635,8 +637,8 @@ namespace EvmeMex
                 }
             }
 
-            if (cat.materials.Count > 0)
-                Translator.CategoryDeleted(((materialitem)cat.materials[0]).GetFile(), ((materialitem)cat.materials[0]).GetFolderName(), this.m_editwindow);
+            if (first != null)
+                Translator.CategoryDeleted(first.GetFile(), first.GetFolderName(), this.m_editwindow);
 
             bool retLAdelete = LWHelper.LADeleteFolder(((archiveitem)node.Parent.Tag).Handle, cat.Name);
             if (retLAdelete == true)
@@ -1322,12 +1324,13 @@ namespace EvmeMex
         {
             if (e.Button != MouseButtons.Right) return;
 
-            TreeNode node = modeltree.SelectedNode;
+            TreeNode node = modeltree.GetNodeAt(e.X, e.Y);
 
             if (node == null) return;
             if (node.Level != 1) return;
             if (node.Tag == null) return;
 
+            modeltree.SelectedNode = node;
             this.m_ctxModel.Show((Control)sender, e.X, e.Y);
         }
 

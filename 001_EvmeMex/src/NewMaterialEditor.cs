@@ -134,7 +134,7 @@ namespace EvmeMex
             {
                 if (c.Name == "pnlControls")
                 {
-                    foreach (Control c2 in c.Controls)
+                    foreach (Control c2 in new System.Collections.ArrayList(c.Controls))
                     {
                         KillThemAll(c2);
                     }
@@ -147,7 +147,7 @@ namespace EvmeMex
         {
             if (c.Controls.Count > 0)
             {
-                foreach(Control c2 in c.Controls)
+                foreach(Control c2 in new System.Collections.ArrayList(c.Controls))
                 {
                     KillThemAll(c2);
                 }

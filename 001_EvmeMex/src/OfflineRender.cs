@@ -210,6 +210,8 @@ namespace EvmeMex
                 extstring = "png";
             }
 
+            // With no format flagged nothing was written, so there is nothing to copy.
+            if (extstring == "") return false;
             // This overwrites any existing file at the destination.
             File.Copy(tmp_save_filename + "." + extstring, save_filename + "." + extstring, true);
 
@@ -242,8 +244,7 @@ namespace EvmeMex
         {
             // The image is saved before Close, because closing raises FormClosed, which
             // uninitialises the renderer.
-            SaveRenderedImage();
-            MessageBox.Show("Render Complete");
+            MessageBox.Show(SaveRenderedImage() ? "Render Complete" : "The rendered image could not be saved.");
             this.Close();
         }        
 

@@ -32,7 +32,12 @@ namespace EvmeMex
             set
             {
                 // Value must not be null. The handlers keep the overlay sized and placed with the
-                // control, and the direct call syncs it at once.
+                // control, and the direct call syncs it at once. A control set before is let go.
+                if (controlToOverlay != null)
+                {
+                    controlToOverlay.Resize -= new EventHandler(ControlToOverlay_ResSizeChange);
+                    controlToOverlay.Move -= new EventHandler(ControlToOverlay_ResSizeChange);
+                }
                 controlToOverlay = value;
                 controlToOverlay.Resize += new EventHandler(ControlToOverlay_ResSizeChange);
                 controlToOverlay.Move += new EventHandler(ControlToOverlay_ResSizeChange);
@@ -111,7 +116,6 @@ namespace EvmeMex
 
             // Right arrow (sunken, up, right)
             drawArrow(g, Width - ( 7 + 4), y - 1);
-            g.Dispose();
         }
 
         /// <summary>

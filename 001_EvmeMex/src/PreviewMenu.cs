@@ -450,6 +450,7 @@ namespace EvmeMex
                 return false;
             }
             f.ShowDialog( );
+            f.Dispose( );
             return true;
         }
 
@@ -549,8 +550,12 @@ namespace EvmeMex
         {
             FullPreview f = new FullPreview( );
             f.WindowState = FormWindowState.Maximized;
-            f.Initialise( m_settings, null, 0 );
+            if( !f.Initialise( m_settings, null, 0 ) )
+            {
+                return false;
+            }
             f.ShowDialog( );
+            f.Dispose( );
             return true;
         }
 

@@ -54,6 +54,7 @@ namespace EvmeMex
 				{
 					components.Dispose();
 				}
+				aTimer.Dispose();
 			}
 			base.Dispose( disposing );
 		}

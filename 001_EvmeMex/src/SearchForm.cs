@@ -139,8 +139,8 @@ namespace EvmeMex
 			//call walk tree method for each child of each node
 			foreach (TreeNode child in TreeViewIn.Nodes)
 			{
-				if(child.Name.ToUpper().Contains(TextToSearch.ToUpper())){
-					TreeViewIn.SelectedNode = child;
+				if(child.Text.ToUpper().Contains(TextToSearch.ToUpper())){
+					this.EntityMatchList.Add(child);
 				}
 				//initially pass in the top level node (for example if searching for surface text nodes, pass the "Surfaces" node
 				searchNodes(child, ref TreeViewIn, TextToSearch);

@@ -121,7 +121,9 @@ namespace EvmeMex
 
             m_CameraCtrl.Initialise(xmlrender);
 
-            // This must run before LoadThumbnails, which fills only the panels collected here.
+            // This must run before LoadThumbnails, which fills only the panels collected here; the
+            // panels of an earlier Initialise are dropped first.
+            thumbnailPanels.Clear();
             AddThumbnails();
 
             result = m_NaturalLights.Initialise(xmlrender);

@@ -59,7 +59,7 @@ namespace EvmeMex
                 {
                     string selIdx = data.GetData("selectedindex");
                     // A non-numeric value throws FormatException, which is caught below, leaving
-                    // the current tab.
+                    // the current tab and clearing the flag.
                     if (selIdx != null) selectedIndex = int.Parse(selIdx);
                     tbStyles.SelectedIndex = selectedIndex;
                 }
@@ -75,6 +75,7 @@ namespace EvmeMex
             }
             catch (FormatException)
             {
+                ignoreTabChange = false;
             }
         }
 
@@ -92,6 +93,8 @@ namespace EvmeMex
                 return;
             }
             base.OnLoad(e);
+            // The designer may already have attached the handler; it is attached once.
+            tbStyles.SelectedIndexChanged -= new EventHandler(tbStyles_SelectedIndexChanged);
             tbStyles.SelectedIndexChanged += new EventHandler(tbStyles_SelectedIndexChanged);
         }
 
@@ -116,7 +119,7 @@ namespace EvmeMex
                 case 0:
                     break;
                 case 1:
-                    styleNonPhotoRealistic1.FireTabIndexChanged();
+                    // The panel is notified once, by FireTabChanged below.
                     break;
             }
             XML xml = new XML(Globals.FindLSParent(this).Render.Root);

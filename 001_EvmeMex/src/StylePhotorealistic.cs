@@ -107,16 +107,16 @@ namespace EvmeMex
             // back.
             csAAOversampling.setValue(1, ignoreEvents);
             // These three have no control; they are only carried from load to save. SaveToXML
-            // reads .Value, so they must not be null.
-            analyticaa = data.GetDataAsBool("analyticaa");
-            wrappedimagequality = data.GetDataAsInt("wrappedimagequality");
-            aaalpha = data.GetDataAsBool("aaalpha");
+            // reads .Value, so a missing one keeps the value it had.
+            analyticaa = data.GetDataAsBool("analyticaa") ?? analyticaa;
+            wrappedimagequality = data.GetDataAsInt("wrappedimagequality") ?? wrappedimagequality;
+            aaalpha = data.GetDataAsBool("aaalpha") ?? aaalpha;
             ignoreEvents = false;
         }
 
         public void SaveToXML(XMLData data)
         {
-            data.AddData("tabIndex", (decimal)tbStyles.SelectedIndex);
+            data.AddData("tabindex", (decimal)tbStyles.SelectedIndex);
             data.AddData("featurefollowingaa", cbAdvancedAA.Checked);
             data.AddData("mintransmissionraycontrib", csMinTransmissionRayContribution.Value);
             data.AddData("minreflectionraycontrib", csMinReflectionRayContribution.Value);

@@ -34,6 +34,7 @@ namespace EvmeMex
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             resources.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.Name = "btnCancel";
+            this.btnCancel.CausesValidation = false;
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -41,6 +42,7 @@ namespace EvmeMex
             // 
             resources.ApplyResources(this.textIN, "textIN");
             this.textIN.Name = "textIN";
+            this.textIN.Validating += new System.ComponentModel.CancelEventHandler(this.textIN_Validating);
             // 
             // lblText
             // 
@@ -59,6 +61,7 @@ namespace EvmeMex
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.KeyPreview = true;
             this.Name = "TextRequest";
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TextRequest_KeyPress);
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.ResumeLayout(false);
             this.PerformLayout();

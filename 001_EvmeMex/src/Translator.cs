@@ -42,6 +42,7 @@ namespace EvmeMex
             // be found by name.
             if (xml == null || xml == string.Empty)
             {
+                LWHelper.LAClose(hLA);
                 return false;
             }
 
@@ -84,6 +85,7 @@ namespace EvmeMex
             string xml = GetXml(handleLA);
             if (xml == null || xml == string.Empty)
             {
+                LWHelper.LAClose(handleLA);
                 return false;
             }
 
@@ -96,7 +98,7 @@ namespace EvmeMex
                 cat_idx, name));
             if (materialNode == null)
             {
-                // This early return does not close handleLA.
+                LWHelper.LAClose(handleLA);
                 return false;
             }
 
@@ -121,6 +123,7 @@ namespace EvmeMex
             string xml = GetXml(handleLA);
             if (xml == null || xml == string.Empty)
             {
+                LWHelper.LAClose(handleLA);
                 return false;
             }
 
@@ -135,6 +138,7 @@ namespace EvmeMex
             // overwrites one. The check is made on the id only and not on the name.
             if (materialNode != null)
             {
+                LWHelper.LAClose(handleLA);
                 return false;
             }
 
@@ -175,7 +179,7 @@ namespace EvmeMex
             string xml = GetXml(handleLA);
             if (xml == null || xml == string.Empty)
             {
-                // This early return and the two after it do not close handleLA.
+                LWHelper.LAClose(handleLA);
                 return false;
             }
 
@@ -188,6 +192,7 @@ namespace EvmeMex
                 orig_cat_idx, orig_mat_idx));
             if (omaterialNode == null)
             {
+                LWHelper.LAClose(handleLA);
                 return false;
             }
 
@@ -196,6 +201,7 @@ namespace EvmeMex
                 dest_cat_idx));
             if (dcategoryNode == null)
             {
+                LWHelper.LAClose(handleLA);
                 return false;
             }
 
@@ -238,7 +244,7 @@ namespace EvmeMex
 
             // Obtém o Xml
             string xml = GetXml(handleLA);
-            if (xml == null || xml == string.Empty) { return ret; }
+            if (xml == null || xml == string.Empty) { LWHelper.LAClose(handleLA); return ret; }
 
             // Converte Xml 
             XmlDocument xdoc = new XmlDocument();
@@ -247,13 +253,12 @@ namespace EvmeMex
             // Obtém o nó da Category
             XmlNode categoryNode = xdoc.SelectSingleNode(string.Format("/translations/categories/category[@id=\"{0}\"]",
                 categoryIndex));
-            // This return, and the returns after it, leave the handle open.
-            if (categoryNode == null) { return ret; }
+            if (categoryNode == null) { LWHelper.LAClose(handleLA); return ret; }
 
             //Obtém a cultura atual
-            string culture = Thread.CurrentThread.CurrentUICulture.Name;
-            // An invariant UI culture has an empty name, and renaming is refused in that case.
-            if (culture == string.Empty) { return ret; }
+            string culture = Thread.CurrentThread.CurrentCulture.Name;
+            // An invariant culture has an empty name, and renaming is refused in that case.
+            if (culture == string.Empty) { LWHelper.LAClose(handleLA); return ret; }
 
             // Renomeia o nó da category
             foreach (XmlAttribute atr in categoryNode.Attributes)
@@ -296,7 +301,7 @@ namespace EvmeMex
 
             // Obtém o Xml
             string xml = GetXml(handleLA);
-            if (xml == null || xml == string.Empty) { return ret; }
+            if (xml == null || xml == string.Empty) { LWHelper.LAClose(handleLA); return ret; }
 
             // Converte Xml 
             XmlDocument xdoc = new XmlDocument();
@@ -305,14 +310,12 @@ namespace EvmeMex
             // Obtém o nó da Material
             XmlNode materialNode = xdoc.SelectSingleNode(string.Format("/translations/categories/category[@id=\"{0}\"]/material[@id=\"{1}\"]",
                 categoryIndex, materialIndex));
-            if (materialNode == null) { return ret; }
+            if (materialNode == null) { LWHelper.LAClose(handleLA); return ret; }
 
             //Obtém a cultura atual
-            string culture = Thread.CurrentThread.CurrentUICulture.Name;
-            // This rename uses CurrentUICulture, while GetMaterial and GetCategory read
-            // CurrentCulture. When the two cultures differ, a renamed name may not be the one that
-            // gets shown.
-            if (culture == string.Empty) { return ret; }
+            // The same culture that GetMaterial and GetCategory read for display.
+            string culture = Thread.CurrentThread.CurrentCulture.Name;
+            if (culture == string.Empty) { LWHelper.LAClose(handleLA); return ret; }
 
             // Renomeia o nó da Material
             foreach (XmlAttribute atr in materialNode.Attributes)
@@ -352,7 +355,7 @@ namespace EvmeMex
 
             // Obtém o Xml
             string xml = GetXml(handleLA);
-            if (xml == null || xml == string.Empty) { return ret; }
+            if (xml == null || xml == string.Empty) { LWHelper.LAClose(handleLA); return ret; }
 
             // Converte Xml 
             XmlDocument xdoc = new XmlDocument();
@@ -361,7 +364,7 @@ namespace EvmeMex
             // Obtém o nó da Material
             XmlNode materialNode = xdoc.SelectSingleNode(string.Format("/translations/categories/category[@id=\"{0}\"]/material[@id=\"{1}\"]",
                 categoryIndex, materialIndex));
-            if (materialNode == null) { return ret; }
+            if (materialNode == null) { LWHelper.LAClose(handleLA); return ret; }
 
             //Remove o Node
             materialNode.ParentNode.RemoveChild(materialNode);
@@ -394,7 +397,7 @@ namespace EvmeMex
 
             // Obtém o Xml
             string xml = GetXml(handleLA);
-            if (xml == null || xml == string.Empty) { return ret; }
+            if (xml == null || xml == string.Empty) { LWHelper.LAClose(handleLA); return ret; }
 
             // Converte Xml 
             XmlDocument xdoc = new XmlDocument();
@@ -403,7 +406,7 @@ namespace EvmeMex
             // Obtém o nó da Category
             XmlNode categoryNode = xdoc.SelectSingleNode(string.Format("/translations/categories/category[@id=\"{0}\"]",
                 categoryIndex));
-            if (categoryNode == null) { return ret; }
+            if (categoryNode == null) { LWHelper.LAClose(handleLA); return ret; }
 
             //Remove o Node
             categoryNode.ParentNode.RemoveChild(categoryNode);
@@ -753,7 +756,7 @@ namespace EvmeMex
                 // Salva o Xml
                 if (!LWHelper.LASetTranslations(hLA, StringCoder.ToBase64(xml)))
                 {
-                    // This return and the one at 746 leave the handle open.
+                    LWHelper.LAClose(hLA);
                     return false;
                 }
 
@@ -766,6 +769,7 @@ namespace EvmeMex
                     material_editor.Save();
                 }
             }
+            else LWHelper.LAClose(hLA);
 
             return true;
         }//-(OK)-------Check if material is ready to be translated if not, adjust (used in Creation screen)
@@ -792,6 +796,7 @@ namespace EvmeMex
                 // Re-nomeia o nome da pasta e atualiza os atributos da material
                 if (!material.Rename(id))
                 {
+                    LWHelper.LAClose(hLA);
                     return false;
                 }
 
@@ -813,6 +818,7 @@ namespace EvmeMex
                 // Salva o Xml
                 if (!LWHelper.LASetTranslations(hLA, StringCoder.ToBase64(xml)))
                 {
+                    LWHelper.LAClose(hLA);
                     return false;
                 }
 
@@ -831,6 +837,7 @@ namespace EvmeMex
                     mEditor.Save();
                 }
             }
+            else LWHelper.LAClose(hLA);
 
             return true;
         }

@@ -30,9 +30,9 @@ namespace EvmeMex
         public string MaterialId
         {
             get { return materialId; }
-            // The id box shows the id that OK stores. MaterialId and DefaultName both write
-            // textBoxName, so it shows whichever of the two was assigned last.
-            set { this.materialId = value; this.textBoxId.Text = value; this.textBoxName.Text = value; }
+            // The id box shows the id that OK stores. Until a DefaultName is given, the id is
+            // also the name shown in textBoxName.
+            set { this.materialId = value; this.textBoxId.Text = value; if (defaultName == null) this.textBoxName.Text = value; }
         }
 
         /// <summary>

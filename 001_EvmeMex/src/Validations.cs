@@ -10,10 +10,11 @@ namespace EvmeMex
         {
             // The pattern is not anchored at the end. Comparing the match length with the input
             // length makes it whole-string: a letter, then letters, digits, underscores or
-            // whitespace. An empty string fails because the match length is 0 and differs from no
-            // length... it requires one letter.
+            // whitespace. An empty string fails because the pattern requires one letter, so
+            // nothing matches.
             Regex r = new Regex(@"^([a-z]|[A-Z]){1}([a-z]|[A-Z]|_|[0-9]|\s)*");
-            return r.Match(StrIn).Length == StrIn.Length;
+            Match m = r.Match(StrIn);
+            return m.Success && m.Length == StrIn.Length;
         }
 
         public static bool validateMaterialName(string StrIn)

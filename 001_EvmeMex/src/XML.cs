@@ -204,9 +204,12 @@ namespace EvmeMex
 			XMLData data = new XMLData();
 			control.SaveToXML(data);
             
-			// CreateNodesFromID can return null, which makes SetAttribute throw, so true here
-			// means only that no exception was raised.
+			// CreateNodesFromID returns null when the node cannot be made; nothing is saved then.
 			XmlElement xmlNode = CreateNodesFromID(control.XmlID, rootNode);
+			if (xmlNode == null)
+			{
+				return false;
+			}
             
 			foreach (KeyValuePair<string, string> kvp in data.ToDictionary())
 			{

@@ -427,11 +427,11 @@ namespace EvmeMex
                 }
                 
                 // Commas are replaced with dots so that a value such as 12,5 parses as 12.5. This
-                // rewrites the attributes in the loaded XML document itself. Both attributes must
-                // be present, because the indexer returns null for a missing attribute and .Value
-                // would then throw.
-                attrs.curnode.Attributes["longitude"].Value = attrs.curnode.Attributes["longitude"].Value.Replace(',', '.');
-                attrs.curnode.Attributes["latitude"].Value = attrs.curnode.Attributes["latitude"].Value.Replace(',', '.');
+                // rewrites the attributes in the loaded XML document itself. A missing attribute
+                // is left out here and read as 0 below.
+                XmlAttribute longitude = attrs.curnode.Attributes["longitude"], latitude = attrs.curnode.Attributes["latitude"];
+                if (longitude != null) longitude.Value = longitude.Value.Replace(',', '.');
+                if (latitude != null) latitude.Value = latitude.Value.Replace(',', '.');
                 if (!LWHelper.SVSetLightSunLongitude(LW, (float)attrs.GetDecimal("longitude", 0))) // LW is not engine dependent 
                 {
                     return false;
@@ -550,7 +550,10 @@ namespace EvmeMex
             }
             XMLAttributes attrs = new XMLAttributes(node);
 
-            LWHelper.SVSetLightSunAltitude(LW,(float)attrs.GetDecimal("zenith", 90)); // LW is not engine dependent 
+            if (!LWHelper.SVSetLightSunAltitude(LW,(float)attrs.GetDecimal("zenith", 90))) // LW is not engine dependent 
+            {
+                return false;
+            }
 
             return true;
         }
@@ -900,18 +903,17 @@ namespace EvmeMex
             switch (type)
             {
                 case 1:
-                    // The return values of the per-type loaders are not checked, so a failure in
-                    // them still continues to the real-time steps.
-                    LoadLightExteriors(lightnode.SelectSingleNode("exteriors"),rtlight);                
+                    // A failure in the per-type loader stops before the real-time steps.
+                    if (!LoadLightExteriors(lightnode.SelectSingleNode("exteriors"),rtlight)) return false;
                     break;
                 case 2:
-                    LoadLightInteriors(lightnode.SelectSingleNode("interiors"),rtlight);
+                    if (!LoadLightInteriors(lightnode.SelectSingleNode("interiors"),rtlight)) return false;
                     break;
                 case 3:
-                    LoadLightObjects(lightnode.SelectSingleNode("objects"),rtlight);
+                    if (!LoadLightObjects(lightnode.SelectSingleNode("objects"),rtlight)) return false;
                     break;
                 case 4:
-                    LoadLightVarious(lightnode.SelectSingleNode("various"),rtlight);
+                    if (!LoadLightVarious(lightnode.SelectSingleNode("various"),rtlight)) return false;
                     break;
                 default:
                     return false;

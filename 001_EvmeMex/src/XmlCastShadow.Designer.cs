@@ -48,6 +48,7 @@ namespace EvmeMex
             // toolTip
             // 
             this.toolTip.ToolTipTitle = "Enable object whom is applied to have a shadow.";
+            this.toolTip.SetToolTip(this.cbCastShadow, this.cbCastShadow.Text);
             // 
             // XmlCastShadow
             // 

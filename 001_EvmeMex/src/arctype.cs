@@ -88,9 +88,9 @@ namespace EvmeMex
             XmlAttribute factor_attr = lw.Attributes["factor"];
             if (factor_attr != null)
             {
-                // A factor that fails to parse leaves factor_value at zero, not at 1.0, so the
-                // later reads divide by zero.
-                decimal.TryParse(factor_attr.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out factor_value);
+                // A factor that fails to parse stays at 1.0.
+                if (!decimal.TryParse(factor_attr.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out factor_value))
+                    factor_value = 1.0M;
             }
             Factor = factor_value;
 

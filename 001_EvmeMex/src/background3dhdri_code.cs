@@ -72,7 +72,10 @@ namespace EvmeMex
             //load p3dbg realtime
             Boolean v = Globals.FindLSParent(this).Render.LoadBG();
             if (!v)
+            {
+                ignoreevents = false;
                 return;
+            }
 
             //refresh the render with new background
             Globals.RefreshRender(this, 0, true);
@@ -160,10 +163,10 @@ namespace EvmeMex
                 // Overwrite is true because either the user agreed above or no file existed.
                 System.IO.File.Copy(path, p, true);
             }
-            catch (System.IO.IOException e)
+            catch (Exception e) when (e is System.IO.IOException || e is UnauthorizedAccessException)
             {
-                // Only IOException and its subclasses are reported here; any other exception
-                // reaches the caller.
+                // I/O and access failures are reported here; any other exception reaches the
+                // caller.
                 string error = e.Message;
                 String s = String.Format("{0} - {1}", strings.ERRFILECOPY, error);
                 MessageBox.Show(s);

@@ -149,8 +149,8 @@ namespace EvmeMex
 
         private double MMtoFOV(double mm, double ratio)
         {
-            // Inverse of updateByFOV: 18 mm gives 2·atan(1) = 90°. The larger axis is returned, so
-            // a ratio of 0.5 turns 90° into 180°.
+            // Inverse of updateByFOV: 18 mm gives 2·atan(1) = 90°. The larger axis is returned, the
+            // 36 mm side, so a frame taller than wide gives the same 90°.
             double n = 2 * Math.Atan(36.0 / (2 * mm)) * 180 / Math.PI;
             double x, y;
             if (ratio > 1)
@@ -160,7 +160,7 @@ namespace EvmeMex
             }
             else
             {
-                x = n / ratio;
+                x = n * ratio;
                 y = n;
             }
             if (x > y) return x;

@@ -43,8 +43,8 @@ namespace EvmeMex
       XmlDocument x = new XmlDocument();
       try
       {
-        // Parses the unpatched materialxml, not the patched copy held in t.
-        x.LoadXml(materialxml);
+        // Parses the patched copy held in t.
+        x.LoadXml(t);
         // Defaults to casting shadows; only a castshadow control whose value is exactly "false"
         // turns it off.
         m_CastShadow = true;

@@ -168,6 +168,7 @@ namespace EvmeMex
 			// 
 			resources.ApplyResources(this.txtName, "txtName");
 			this.txtName.Name = "txtName";
+			this.txtName.Validating += new System.ComponentModel.CancelEventHandler(this.txtName_Validating);
 			// 
 			// btnOK
 			// 
@@ -180,6 +181,7 @@ namespace EvmeMex
 			// 
 			resources.ApplyResources(this.btnCancel, "btnCancel");
 			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.CausesValidation = false;
 			this.btnCancel.UseVisualStyleBackColor = true;
 			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			// 

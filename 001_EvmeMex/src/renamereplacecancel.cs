@@ -50,6 +50,7 @@ namespace EvmeMex
                 renamedialog.newname = m_name;
             }
             DialogResult result = renamedialog.ShowDialog();
+            renamedialog.Dispose();
             if (result != DialogResult.OK)
             {
                 return;

@@ -17,6 +17,7 @@ namespace EvmeMex
             {
                 components.Dispose();
             }
+            if (disposing) myPen?.Dispose();
             base.Dispose(disposing);
         }
 

@@ -35,6 +35,7 @@ namespace EvmeMex
             linethickness = Convert.ToInt16(control.Attributes["thickness"].Value);
 
 
+            myPen?.Dispose();
             myPen = new Pen(Color.FromName(separatorColor), linethickness);
             // The designer sets AutoSize to true, so it is turned off here to keep the explicit
             // Size set below.
@@ -54,7 +55,7 @@ namespace EvmeMex
                     startCoords = new Point(lblName.Width + 2, lblName.Height / 2);
                     endCoords = new Point(150 + linewidth, lblName.Height / 2);
                 }
-                else if (lblName.Width < 150)
+                else
                 {
                     startCoords = new Point(lblName.Width + 2, lblName.Height / 2);
                     endCoords = new Point(150 + linewidth, lblName.Height / 2);
@@ -70,7 +71,7 @@ namespace EvmeMex
                     startCoords = new Point(lblName.Width + 2, lblName.Height / 2);
                     endCoords = new Point(150 + linewidth, lblName.Height / 2);
                 }
-                else if (lblName.Width < 150)
+                else
                 {
                     startCoords = new Point(lblName.Width + 2, lblName.Height / 2);
                     endCoords = new Point(150 + linewidth, lblName.Height / 2);

@@ -165,6 +165,11 @@ namespace EvmeMex
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(template);
             XmlCastShadow xmlcastshadow =  null;
+            // The cast shadow box is found whether or not the template has droplistshaders.
+            foreach (Control ctrl in parent.Controls)
+                if (ctrl is TableLayoutPanel)
+                    foreach (Control ctrl2 in ctrl.Controls)
+                        if (ctrl2 is XmlCastShadow) xmlcastshadow = (XmlCastShadow)ctrl2;
             foreach (XmlNode node in doc.SelectNodes("*/control[@type=\"droplistshader\"]"))
             {
                 XmlNode lw = node.SelectSingleNode("lw");
@@ -185,9 +190,7 @@ namespace EvmeMex
                             {
                                 if (ctrl2 is XmlCastShadow)
                                 {
-                                    // The last XmlCastShadow found while scanning wins; the scan
-                                    // runs only when the template holds at least one
-                                    // droplistshader control.
+                                    // The last XmlCastShadow found while scanning wins.
                                     xmlcastshadow = (XmlCastShadow)ctrl2;
                                 }
                                 else
@@ -239,7 +242,7 @@ namespace EvmeMex
             {
                 return;
             }
-            string hasref = xml0.Attributes["hasref"].Value;
+            string hasref = xml0.Attributes["hasref"]?.Value;
             if (hasref == "true")
             {
                 XmlNode xns = drop.GetSelectedCategoryXml(xml0.Attributes["id"].Value);

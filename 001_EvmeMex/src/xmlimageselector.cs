@@ -178,7 +178,6 @@ namespace EvmeMex
             pbPreview.BackgroundImage = img;
             pbPreview.BackgroundImageLayout = ImageLayout.None;
             txtImageSize.Text = string.Format(ImageSizeString, img.Width, img.Height);
-            img.Dispose();
         }
 
         private void btnSearch_Click(object sender, EventArgs e)
@@ -224,7 +223,7 @@ namespace EvmeMex
                 dlgFolderBrowser = new FolderBrowserDialog();
                 dlgFolderBrowser.SelectedPath = Globals.TEXTURES_DIR;
                 ret = dlgFolderBrowser.ShowDialog();
-                if (ret == DialogResult.Cancel) return false;
+                if (ret == DialogResult.Cancel) { dlgFolderBrowser.Dispose(); return false; }
                 // The trailing separator makes GetDirectoryName return the chosen folder itself
                 // rather than its parent.
                 dname = Path.GetDirectoryName(dlgFolderBrowser.SelectedPath + "\\");
@@ -256,9 +255,10 @@ namespace EvmeMex
                 File.Copy(spath, newpath, true);
                 spath = newpath;
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
-                // Only IOException is handled here. Other copy failures propagate to the caller.
+                // I/O and access failures are handled here. Other copy failures propagate to the
+                // caller.
                 MessageBox.Show(strings.ERRFILECOPY);
                 return false;
             }

@@ -116,7 +116,7 @@ namespace EvmeMex
                 File.Copy(spath, sDestfile, true);
                 spath = sDestfile;
             }
-            catch(IOException)
+            catch(Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
                 MessageBox.Show(strings.ERRFILECOPY);
                 return false;
@@ -152,8 +152,9 @@ namespace EvmeMex
 					perc = percWidth;
 				}
 				// Calculate the output image sizes.
-				int destWidth = (int)(sourceWidth * perc);
-				int destHeight = (int)(sourceHeight * perc);
+				// At least one pixel each way, as a Bitmap cannot be empty.
+				int destWidth = Math.Max(1, (int)(sourceWidth * perc));
+				int destHeight = Math.Max(1, (int)(sourceHeight * perc));
 				System.Drawing.Bitmap b = new System.Drawing.Bitmap(destWidth, destHeight);
 				System.Drawing.Graphics g = System.Drawing.Graphics.FromImage((System.Drawing.Image)b);
 				g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -164,7 +165,7 @@ namespace EvmeMex
 			catch(Exception ex)
 			{
                 MessageBox.Show(ex.Message);
-                System.Drawing.Bitmap bErr = new System.Drawing.Bitmap(0, 0);
+                System.Drawing.Bitmap bErr = new System.Drawing.Bitmap(1, 1);
 				return bErr;
 			}
 		}

@@ -20,6 +20,7 @@ namespace EvmeMex
             tbar.Maximum = trackerPrecision;
             tbar.Value = 0;
             tbar.TickFrequency = trackerPrecision;
+            timer.Interval = timerUpdate;
         }
 
         private void xmlinfiniteslider_Load(object sender, EventArgs e)
