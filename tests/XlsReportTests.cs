@@ -121,7 +121,13 @@ namespace Tests
         {
             string xml = Folder(template: false);
             string dir = Path.GetDirectoryName(xml);
-            ExcelReportManagerForm form = Dialog(xml);
+            ExcelReportManagerForm form;
+            // The load that finds no template says so.
+            using (Modal messages = Modal.MessageBoxes(DialogResult.OK))
+            {
+                form = Dialog(xml);
+                Assert.NotEmpty(messages.Seen);
+            }
             Private.Field<TextBox>(form, "_textBoxFile").Text = Path.Combine(dir, "out.xls");
             Click(form, "_butCreateReport");
             Assert.True(form.Visible);
@@ -130,12 +136,15 @@ namespace Tests
         }
 
         [Fact]
-        public void CustomNameWithoutValueStopsTheFill()
+        public void CustomNameWithoutValueIsLeftOutAndTheOthersStay()
         {
             var doc = new XmlDocument();
-            doc.LoadXml("<Settings><CustomNames Name='CustomNames'><Project><Client /></Project></CustomNames></Settings>");
+            doc.LoadXml("<Settings><CustomNames Name='CustomNames'><Project><Client /><Budget value='100' /></Project></CustomNames></Settings>");
             var generator = new ReportGenerator(doc, new System.Collections.Generic.List<XmlNode>(), "T", "D", "S", "Q");
-            Assert.Throws<System.NullReferenceException>(() => Private.Call(generator, "PrepareCustomNames"));
+            Private.Call(generator, "PrepareCustomNames");
+            var names = Private.Field<System.Collections.Generic.Dictionary<string, string>>(generator, "_customNames");
+            Assert.False(names.ContainsKey("#Project.Client#"));
+            Assert.Equal("100", names["#Project.Budget#"]);
         }
 
         [Fact]

@@ -138,17 +138,18 @@ namespace CustomNames
 
                 double box = -1234.5678;
                 info.CurrencyDecimalDigits = (int)_numericPlaces.Value;
+                info.CurrencyNegativePattern = 1; // -$n
                 string item;
 
                 item = box.ToString("C", info) + " black";
                 _comboNegative.Items.Add(item);
 
                 item = box.ToString("C", info);
-                // Only the hyphen-minus is removed; parentheses from the culture's negative
-                // pattern stay.
+                // Only the hyphen-minus is removed.
                 item = item.Replace("-", "") + " red";
                 _comboNegative.Items.Add(item);
 
+                info.CurrencyNegativePattern = 0; // ($n)
                 item = box.ToString("C", info) + " black";
                 _comboNegative.Items.Add(item);
 

@@ -43,12 +43,13 @@ namespace CustomNames
             _comboLocation.Items.Clear();
             FillLocationCombo(_comboLocation);
 
-            // Setting Text selects only an item whose text matches. Otherwise nothing is selected,
-            // the parse below falls back and the type list is not filled.
+            // Setting Text selects only an item whose text matches. Otherwise the first location is
+            // taken, so the type list is always filled.
             if (_localIndex < 0)
             {
                 LocationComboItem info = new LocationComboItem(System.Windows.Forms.Application.CurrentCulture);
                 _comboLocation.Text = info.ToString();
+                if (_comboLocation.SelectedIndex < 0 && _comboLocation.Items.Count > 0) _comboLocation.SelectedIndex = 0;
             }
             else
             {
@@ -103,7 +104,7 @@ namespace CustomNames
             if (oldSelected < 0)
                 return;
 
-            _comboType.Text = _comboType.Items[oldSelected].ToString();
+            _comboType.SelectedIndex = oldSelected;
         }
 
         private void FillTypeCombo()

@@ -32,6 +32,9 @@ namespace CustomNames
 
 		private System.Windows.Forms.UserControl _currentControl;
 		private bool _gridFilling;
+		// Set while a selected name's family is rebuilt, so the tree's own selection changes
+		// neither flush nor refill the grid.
+		private bool _treeRebuilding;
 		private XmlNode _customNamesNode;
 		private XmlNode _formatTypeNode;
 		private string _strVal;
@@ -151,30 +154,38 @@ namespace CustomNames
         #region Events
         private void _buttonOK_Click(object sender, System.EventArgs e)
 		{
-			SaveNames();
+			// A project file that could not be saved keeps the window open with the edits.
+			if (!SaveNames()) return;
             this.Close();
 
             // save size in localSettings
 
             string localSettingsFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "zizes.txt");
-            // The line order here must stay in step with the reader in the constructor.
-            using (StreamWriter w = new StreamWriter(localSettingsFile))
+            // The line order here must stay in step with the reader in the constructor. Like the
+            // reader, a folder that can't be written leaves the sizes as they were.
+            try
             {
-                w.WriteLine(this.Size.Width.ToString());
-                w.WriteLine(this.Size.Height.ToString());
+                using (StreamWriter w = new StreamWriter(localSettingsFile))
+                {
+                    w.WriteLine(this.Size.Width.ToString());
+                    w.WriteLine(this.Size.Height.ToString());
 
-                w.WriteLine(splitContainer1.Size.Width.ToString());
-                w.WriteLine(splitContainer1.Size.Height.ToString());
-                w.WriteLine(splitContainer1.SplitterDistance.ToString());
+                    w.WriteLine(splitContainer1.Size.Width.ToString());
+                    w.WriteLine(splitContainer1.Size.Height.ToString());
+                    w.WriteLine(splitContainer1.SplitterDistance.ToString());
 
-                w.WriteLine(splitContainer2.Size.Width.ToString());
-                w.WriteLine(splitContainer2.Size.Height.ToString());
-                w.WriteLine(splitContainer2.SplitterDistance.ToString());
+                    w.WriteLine(splitContainer2.Size.Width.ToString());
+                    w.WriteLine(splitContainer2.Size.Height.ToString());
+                    w.WriteLine(splitContainer2.SplitterDistance.ToString());
+                }
+            }
+            catch (Exception)
+            {
             }
 
         }
 
-		private void SaveNames()
+		private bool SaveNames()
 		{
 			try
 			{
@@ -212,10 +223,12 @@ namespace CustomNames
 				}
 
 				_xmlDocument.Save(_xmlFileName);
+				return true;
 			}
 			catch (Exception e)
 			{
 				MessageBox.Show(e.Message);
+				return false;
 			}
 		}
 
@@ -352,7 +365,12 @@ namespace CustomNames
 				openFileDialog1.DefaultExt = "xml";
 				if (openFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					_xmlDocument.Load(openFileDialog1.FileName);
+					// Read into a document of its own, so a file that fails to load leaves the project
+					// as it was.
+					XmlDocument imported = new XmlDocument();
+					imported.XmlResolver = null;
+					imported.Load(openFileDialog1.FileName);
+					_xmlDocument = imported;
 					try
 					{
 						// Unlike FindCustomNamesNode, the import takes the first element named
@@ -381,8 +399,9 @@ namespace CustomNames
 					}
 				}
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 				return;
 			}
 		}
@@ -823,6 +842,7 @@ namespace CustomNames
 		{
 			// Flush the grid into the family that is still selected, before AfterSelect refills
 			// the grid for the new selection.
+			if (_treeRebuilding) return;
 			UpdateTreeNode();
 		}
 
@@ -843,6 +863,7 @@ namespace CustomNames
 
 		private void _treeViewNames_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
+			if (_treeRebuilding) return;
 			try
 			{
 				if (_treeViewNames.SelectedNode != null)
@@ -928,11 +949,21 @@ namespace CustomNames
 
 		private void UpdateTreeNode()
 		{
-			// Only a selected family is rewritten; with the root or a name node selected, nothing
-			// is copied.
+			// The family shown in the grid is rewritten: the selected family, or the family of a
+			// selected name. With the root selected, nothing is copied.
 			if ((_treeViewNames.SelectedNode != null)&&(_treeViewNames.SelectedNode.Parent == _root))
 			{
 				CopyGridContentToTreeNode(_treeViewNames.SelectedNode);
+			}
+			else if ((_treeViewNames.SelectedNode != null)&&(_treeViewNames.SelectedNode.Level == 2))
+			{
+				// The selected name is rebuilt too, so the name at its index is selected again.
+				TreeNode family = _treeViewNames.SelectedNode.Parent;
+				int index = _treeViewNames.SelectedNode.Index;
+				_treeRebuilding = true;
+				CopyGridContentToTreeNode(family);
+				_treeViewNames.SelectedNode = index < family.Nodes.Count ? family.Nodes[index] : family;
+				_treeRebuilding = false;
 			}
 		}
 

@@ -112,7 +112,8 @@ namespace CustomNames
                         _currentControl.Dock = DockStyle.Fill;
                         if (_nameNode.Attributes["decimalPlaces"] != null) {
                             // Convert.ToInt16 throws on values above 32767. Like any parse
-                            // failure, this aborts the rebuild inside the catch.
+                            // failure, this aborts the rebuild inside the catch, which drops the
+                            // control.
                             nuc.DecimalPlaces = Convert.ToInt16(_nameNode.Attributes["decimalPlaces"].Value);
                         }
                         if (_nameNode.Attributes["separator1000"] != null) {
@@ -197,7 +198,12 @@ namespace CustomNames
                 }
                 // The general label shows only when no kind-specific control is hosted.
                 _generalLabel.Visible = this._currentControl == null;
-            } catch (Exception) { }
+            } catch (Exception) {
+                // A control whose saved settings failed to load is never hosted; it is dropped,
+                // so OK leaves those settings as they are.
+                if (_currentControl != null && _currentControl.Parent == null) _currentControl = null;
+                _generalLabel.Visible = this._currentControl == null;
+            }
 
 
         }

@@ -13,16 +13,16 @@ namespace CustomNames
         }
 
         /// <summary>
-        /// The negative styles in the editors' order: minus in black, no minus in red, minus in
-        /// black, minus in red.
+        /// The negative styles in the editors' order: minus in black, no minus in red, parentheses
+        /// in black, parentheses in red.
         /// </summary>
         private static string Negative(string format, int negIndex)
         {
             switch (negIndex)
             {
                 case 1: return format + ";[Red]" + format;
-                case 2: return format + ";-" + format;
-                case 3: return format + ";[Red]-" + format;
+                case 2: return format + ";(" + format + ")";
+                case 3: return format + ";[Red](" + format + ")";
                 default: return format;
             }
         }

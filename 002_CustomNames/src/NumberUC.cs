@@ -90,7 +90,7 @@ namespace CustomNames
 				ni.NumberGroupSeparator = "";
 
 			// Item order 0..3 is what NegativeIndex stores. In en-US with 3 places and no
-			// separator, item 0 is "-1234.000 black".
+			// separator, item 0 is "-1234.000 black" and item 2 "(1234.000) black".
 			ni.NumberNegativePattern = 1; // -n
 			string s1 = dbl.ToString("N", ni) + " black";
 			_comboNegative.Items.Add(s1);
@@ -99,7 +99,8 @@ namespace CustomNames
 			s2 = s2.Replace("-", "") + " red";
 			_comboNegative.Items.Add(s2);
 
-			_comboNegative.Items.Add(s1);
+			ni.NumberNegativePattern = 0; // (n)
+			_comboNegative.Items.Add(dbl.ToString("N", ni) + " black");
 
 			string s3 = dbl.ToString("N", ni) + " red";
 			_comboNegative.Items.Add(s3);

@@ -85,7 +85,7 @@ namespace CustomNames
 			FillTypeCombo();
 			if(savedInx < 0)
 				return;
-			_comboType.Text = _comboType.Items[savedInx].ToString();
+			_comboType.SelectedIndex = savedInx;
 		}
 
 		private void UpdatePreview()

@@ -9,9 +9,9 @@ namespace reglw
 	class Program
 	{
 		/// <summary>
-		/// Runs regsvr32 silently on each DLL in order, stopping at the first missing file and
-		/// returning false. A file that exists is reported as success without checking regsvr32's
-		/// exit code.
+		/// Runs regsvr32 silently on each DLL in order, stopping at the first missing file or failed
+		/// registration and returning false. A failed unregistration is reported and registration
+		/// goes on.
 		/// </summary>
 		private static bool RegisterNativeDlls(string path, string[] dlls, bool unregister)
 		{
@@ -40,8 +40,8 @@ namespace reglw
 							return false;
 						}
 						proc.Start();
-						Console.WriteLine("   [SUCCESS]");
 						proc.WaitForExit();
+						Console.WriteLine(proc.ExitCode == 0 ? "   [SUCCESS]" : "   [ERROR] - regsvr32 exit code " + proc.ExitCode);
 					}
 
 					proc.StartInfo.Arguments = "/s \"" + path + dll + "\"";
@@ -52,8 +52,13 @@ namespace reglw
 						return false;
 					}
 					proc.Start();
-					Console.WriteLine("   [SUCCESS]");
 					proc.WaitForExit();
+					if (proc.ExitCode != 0)
+					{
+						Console.WriteLine("   [ERROR] - regsvr32 exit code " + proc.ExitCode);
+						return false;
+					}
+					Console.WriteLine("   [SUCCESS]");
 				}
 
 				proc.Close();

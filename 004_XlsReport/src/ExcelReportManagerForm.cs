@@ -54,8 +54,10 @@ namespace XlsReport
                 FillTemplateList();
                 FillReportConfigs();
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void FindXlsReportsNode()

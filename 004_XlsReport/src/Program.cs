@@ -53,11 +53,10 @@ namespace XlsReport
                 string language = args[2].Replace('*', ' ');
                 string templateName = args[3].Replace('*', ' ');
 
-                // Without a backslash, index is -1 and Remove throws outside the try below, ending
-                // the program.
+                // A template named without a backslash lies in the current folder.
                 int index = templateName.LastIndexOf('\\');
 
-                string tepmplatePath = templateName.Remove(index);
+                string tepmplatePath = index < 0 ? "." : templateName.Remove(index);
                 
                 try
                 {

@@ -95,7 +95,9 @@ namespace XlsReport
             {
                 System.Windows.Forms.MessageBox.Show("Creating report error Excel\n" + exc.Message, "Error of Excel");
                 // If Excel or the workbook could not be opened, nothing after this can run, so the
-                // method returns early. The thread culture is left as en-US in this case.
+                // method returns early, closing the hidden Excel and restoring the thread culture.
+                excelManager.CloseExcel();
+                System.Threading.Thread.CurrentThread.CurrentCulture = temp;
                 return;
             }
             try
@@ -558,9 +560,9 @@ namespace XlsReport
                     string key = "#" + GetName(parentChildNode) + "." + GetName(childNode) + "#";
                     _nameOnXmlNode.Add(key, childNode);
                     string value = "";
-                    // Reading .Value throws when the item has no value attribute, so this null
-                    // check is reached only for items that do have one.
-                    if ((value = childNode.Attributes["value"].Value) != null)
+                    // An item without a value attribute (such as a multi-line item) gets no
+                    // custom name.
+                    if ((value = childNode.Attributes["value"]?.Value) != null)
                     {
                         _customNames.Add(key, value);
                     }

@@ -126,12 +126,12 @@ namespace Report.ExcelManager
         {
             try
             {
-                // Any save failure is swallowed, so the caller cannot tell whether the copy was
-                // written.
+                // A save failure reaches the caller, which reports it.
                 xlBook.SaveAs(xlFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
     }
