@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 using EvmeMex;
 using Microsoft.Win32;
@@ -123,6 +124,14 @@ namespace Tests
             }
             Assert.False(Globals.m_splitters.ContainsValue("default"));
             Assert.Null(Globals.SESSION_NAME);
+
+            // A window disposed by its host without Uninitialise gives its camera back.
+            window = Studio.Open();
+            Form form = window.FindForm();
+            window.Dispose();
+            Assert.False(Globals.m_splitters.ContainsValue("default"));
+            Studio.Render.DestroySession();
+            form.Close();
         }
 
         [Fact]

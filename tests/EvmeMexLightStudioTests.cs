@@ -94,6 +94,72 @@ namespace Tests
         }
 
         [Fact]
+        public void PanelsKeepTakingEditsAfterALoadOrPresetTheyCannotFinish()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                NaturalLightsCtrl lights = Lights(window);
+                BackgroundCtrl background = lights.backgroundControl1;
+
+                // A horizon whose blend is not a number still loads the rest.
+                var horizon = new XMLData();
+                horizon.AddData("horizonblend", "soft");
+                horizon.AddData("colreflsky", System.Drawing.Color.Red);
+                horizon.AddData("name", "Mine");
+                background.backgroundHorizon1.LoadFromXML(horizon);
+                Assert.Equal("Mine", Private.Field<TextBox>(background.backgroundHorizon1, "txtName").Text);
+                Assert.False(Private.Field<bool>(background.backgroundHorizon1, "ignoreEvents"));
+
+                // A preset that the renderer refuses leaves the horizon and HDRI panels taking edits.
+                Setting(window, "background").SetAttribute("lwtype", "9");
+                background.backgroundHorizon1.apply(0);
+                Assert.False(Private.Field<bool>(background.backgroundHorizon1, "ignoreEvents"));
+                background.background3DHDRI1.apply(0);
+                Assert.False(Private.Field<bool>(background.background3DHDRI1, "ignoreevents"));
+
+                // An image preset used as foreground enables the mask, and the box then drives it.
+                BackgroundImageControl image = background.backgroundImageControl1;
+                var preset = new XMLData();
+                preset.AddData("filepath", @"textures\Textures_2012\backgrounds\bg_blank.png");
+                preset.AddData("usealsoasforeground", "True");
+                image.LoadFromXML(preset);
+                Assert.True(image.foregroundImageMask1.Enabled);
+                Private.Field<CheckBox>(image, "chkForegeround").Checked = false;
+                Assert.False(image.foregroundImageMask1.Enabled);
+
+                // The foreground disabled and enabled again keeps its type.
+                Private.Field<TabControl>(lights, "tabs").SelectedIndex = 1;
+                Private.Field<TabControl>(lights.foregroundCtrl1, "tbForeground").SelectedIndex = 1;
+                Assert.Equal("1", Setting(window, "foreground").GetAttribute("selectedindex"));
+                lights.foregroundCtrl1.Disable(true);
+                lights.foregroundCtrl1.Disable(false);
+                Assert.Equal("1", Setting(window, "foreground").GetAttribute("selectedindex"));
+                Assert.NotEqual(new object[] { 0 }, LWHelper.Recorded(View(window), "SVSetFGType"));
+
+                // The style's page is read back, and values missing from the data keep their own.
+                StylePhotorealistic photo = lights.styleCtrl1.stylePhotorealistic1;
+                TabControl pages = Private.Field<TabControl>(photo, "tbStyles");
+                pages.SelectedIndex = 1;
+                var saved = new XMLData();
+                photo.SaveToXML(saved);
+                var load = new XMLData();
+                foreach (var pair in saved.ToDictionary())
+                    if (pair.Key != "analyticaa") load.AddData(pair.Key, pair.Value);
+                pages.SelectedIndex = 0;
+                photo.LoadFromXML(load);
+                Assert.Equal(1, pages.SelectedIndex);
+                var again = new XMLData();
+                photo.SaveToXML(again);
+                Assert.Equal(saved.ToDictionary()["analyticaa"], again.ToDictionary()["analyticaa"]);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        [Fact]
         public void StylesWithoutTheAdvancedLicenceShowTheNotice()
         {
             LWRenderWindow window = Studio.Open();

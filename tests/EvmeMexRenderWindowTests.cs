@@ -124,6 +124,61 @@ namespace Tests
         }
 
         [Fact]
+        public void FrameStudioKeepsTheSavedOrientationTheCustomSizeAndThePresetSizes()
+        {
+            LWRenderWindow window = Studio.Open();
+            try
+            {
+                RenderWindow view = window.splitters.m_RenderCtrl;
+                Globals.ToggleStudio(view, StudioType.Camera);
+                CameraSettings studio = view.m_CameraCtrl;
+                var frame = (XmlElement)view.m_rendersession.Root.SelectSingleNode("frame");
+                RadioButton[] presets = Presets(studio).ToArray();
+                Assert.Equal(new Size(768, 576), ((RadioButtonData)presets.First(b => b.Text.StartsWith("576i 4:3")).Tag).pixels);
+
+                // A saved portrait frame of a preset's size loads as portrait and stays so.
+                frame.SetAttribute("resolutionx", "1920");
+                frame.SetAttribute("resolutiony", "1080");
+                frame.SetAttribute("islandscape", "false");
+                new XML(view.m_rendersession.Root).LoadFromXML(studio, "");
+                Assert.Equal("false", frame.GetAttribute("islandscape"));
+                Assert.False(studio.isLandscape());
+
+                // A custom size applied after a preset stays when the photo DPI changes.
+                presets.First(b => b.Text.StartsWith("Full HD")).Checked = true;
+                Private.Field<NumericUpDown>(studio, "nPixelsX").Value = 1000;
+                Private.Field<NumericUpDown>(studio, "nPixelsY").Value = 700;
+                Private.Call(studio, "btnApply_Click", Private.Field<Button>(studio, "btnApply"), EventArgs.Empty);
+                Assert.Equal("1000", frame.GetAttribute("resolutionx"));
+                ComboBox dpi = Private.Field<ComboBox>(studio, "cmbPhotoDPI");
+                dpi.SelectedIndex = dpi.SelectedIndex == 0 ? 1 : 0;
+                Assert.Equal("1000", frame.GetAttribute("resolutionx"));
+
+                // The lock of a view with no camera store still toggles.
+                CameraMenu menu = Private.Field<CameraMenu>(view, "cameraMenu");
+                FieldInfo store = typeof(Globals).GetField("cmXml", BindingFlags.Static | BindingFlags.NonPublic);
+                object cameras = store.GetValue(null);
+                store.SetValue(null, null);
+                try { Private.Call(menu, "btnLockUnlock_Click", menu, EventArgs.Empty); }
+                finally { store.SetValue(null, cameras); }
+                Assert.False(Private.Field<Button>(menu, "btnNorth").Enabled);
+            }
+            finally
+            {
+                Studio.Close(window);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<RadioButton> Presets(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is RadioButton && c.Name.StartsWith("rbRatio")) yield return (RadioButton)c;
+                foreach (RadioButton b in Presets(c)) yield return b;
+            }
+        }
+
+        [Fact]
         public void CameraManagerAddsAndDeletesCamerasButNotTheDefault()
         {
             LWRenderWindow window = Studio.Open();
@@ -230,6 +285,14 @@ namespace Tests
                 // The frame's 800 x 600 fitted into the size asked for.
                 using (var image = Image.FromFile(output + ".png"))
                     Assert.Equal(4.0 / 3, (double)image.Width / image.Height, 1);
+
+                // With no format chosen nothing is written, and the save says so.
+                foreach (string other in new[] { "jpg", "tiff", "tga", "bmp", "png" }) file.SetAttribute(other, "false");
+                var none = new OfflineRender();
+                Assert.True(none.Initialise(settings, Globals.SESSION_FOLDER, "tmp_image", "png"));
+                Assert.True(none.PrepareRender(Path.Combine(Globals.SESSION_FOLDER, "tmp_image"), output + "2", (int)Globals.EvmeMex_RenderModes.Production, 0, new Size(320, 200)));
+                Assert.False(none.SaveRenderedImage());
+                none.Uninitialise();
             }
             finally
             {
