@@ -25,6 +25,8 @@ namespace EvmeMex
             // If an earlier handler has already cancelled, skip, so the message box is not shown a
             // second time.
             if (e.Cancel) return;
+            // A dialog being cancelled closes whatever the text.
+            if (DialogResult == DialogResult.Cancel) return;
 
             if (AlphaNumericValidation)
             {

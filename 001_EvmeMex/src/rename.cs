@@ -108,6 +108,8 @@ namespace EvmeMex
 		/// </summary>
 		private void txtName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// A dialog being cancelled closes whatever the name.
+			if(this.DialogResult == DialogResult.Cancel) return;
 			if(fileMode)
 			{
 				string fname = folderPath + "\\" + txtName.Text;
