@@ -243,5 +243,82 @@ namespace Tests
             Assert.Equal(1234.5, cell.NumericCellValue);
             Assert.Equal("[$$]#,##0.000", cell.CellStyle.GetDataFormatString());
         }
+
+        [Fact]
+        public void NamesAddedUnderASelectedNameAreSavedAndAFailedSaveKeepsTheWindow()
+        {
+            string xml;
+            FormNames form = Open(out xml);
+            DataGridView grid = Grid(form);
+            var tree = Private.Field<TreeView>(form, "_treeViewNames");
+            tree.SelectedNode = Root(form);
+            tree.SelectedNode = Root(form).Nodes[0].Nodes[1];
+            int added = grid.Rows.Add();
+            grid.CurrentCell = grid.Rows[added].Cells[0];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "Tax";
+            Private.Call(form, "UpdateAttrsOfXmlNode", 0);
+            grid.EndEdit();
+            Private.Call(form, "_dataGrid_Leave", grid, EventArgs.Empty);
+            Assert.Contains("Tax", Root(form).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(2, tree.SelectedNode.Level);
+
+            // A project file that cannot be written keeps the window and its edits open.
+            Directory.Delete(Path.GetDirectoryName(xml), true);
+            using (Modal messages = Modal.MessageBoxes(DialogResult.OK))
+            {
+                Private.Field<Button>(form, "_buttonOK").PerformClick();
+                Assert.NotEmpty(messages.Seen);
+            }
+            Assert.True(form.Visible);
+            Directory.CreateDirectory(Path.GetDirectoryName(xml));
+            Private.Field<Button>(form, "_buttonOK").PerformClick();
+            File.Delete(ZizesPath);
+            Assert.NotNull(Saved(xml).SelectSingleNode("//family[@Name='Project']/customName[@Name='Tax']"));
+        }
+
+        [Fact]
+        public void FormatEditorsKeepTheirChoicesAndSavedSettings()
+        {
+            var host = new Form();
+            var number = new NumberUC { NegativeIndex = 2 };
+            var currency = new CurrencyUC();
+            host.Controls.Add(number);
+            host.Controls.Add(currency);
+            host.Show();
+            Assert.Equal(4, Private.Field<ComboBox>(number, "_comboNegative").Items.Cast<object>().Distinct().Count());
+            Assert.Equal(4, Private.Field<ComboBox>(currency, "_comboNegative").Items.Cast<object>().Distinct().Count());
+            Private.Field<NumericUpDown>(number, "_numericPlaces").Value = 1;
+            Assert.Equal(2, number.NegativeIndex);
+            Assert.Equal("0.0;(0.0)", NumberFormatGenerator.Number(1, false, number.NegativeIndex));
+
+            // A date editor in a culture that no location matches still lists its formats.
+            var culture = Application.CurrentCulture;
+            Application.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                var date = new DateUC();
+                host.Controls.Add(date);
+                Assert.NotEmpty(Private.Field<ComboBox>(date, "_comboType").Items);
+            }
+            finally
+            {
+                Application.CurrentCulture = culture;
+            }
+            host.Close();
+
+            // A saved setting that does not read back is left as it was by OK.
+            var types = new XmlDocument();
+            types.Load(FormatTypes);
+            var doc = new XmlDocument();
+            doc.LoadXml("<customName Name='Price' value='1' formatType='Number' decimalPlaces='many' />");
+            var dialog = new FormatStringForm(types.GetElementsByTagName("FormatType")[0], doc.DocumentElement, doc) { StrVal = "1" };
+            dialog.Show();
+            var combo = Private.Field<ComboBox>(dialog, "_comboType");
+            combo.SelectedItem = combo.Items.Cast<TypeComboItem>().First(i => i.Name == "Number");
+            Application.DoEvents();
+            Private.Field<Button>(dialog, "_buttonOK").PerformClick();
+            Assert.Equal("many", doc.DocumentElement.GetAttribute("decimalPlaces"));
+        }
     }
 }

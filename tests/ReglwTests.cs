@@ -64,5 +64,19 @@ namespace Tests
             Assert.DoesNotContain("MANAGED", output);
             Assert.Contains("Press any key to quit", output);
         }
+
+        [Fact]
+        public void FailedRegistrationIsReportedAndStops()
+        {
+            string dir = Folder(Native);
+            string failing = Run.NewFolder();
+            File.WriteAllText(Path.Combine(failing, "regsvr32"), "#!/usr/bin/env bash\nexit 5\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(failing, "regsvr32")).WaitForExit();
+            string output = Run.Mono(Path.Combine(dir, "reglw.exe"), "", failing);
+
+            Assert.Contains("Registering " + dir + "\\" + Native[0] + "   [ERROR] - regsvr32 exit code 5", output);
+            Assert.DoesNotContain("[SUCCESS]", output);
+            Assert.DoesNotContain("MANAGED", output);
+        }
     }
 }
