@@ -54,6 +54,16 @@ namespace Tests
                 Assert.Equal("Evening", Setting(window, "light/interiors").GetAttribute("name"));
                 Assert.Equal("20", Setting(window, "light/interiors/timectrl").GetAttribute("worldzenith"));
                 Assert.Equal(new object[] { 20f }, LWHelper.Recorded(View(window), "SVSetLightSunAltitude"));
+
+                // A dated sun without a place loads at 0, 0; lighting that lacks a part does not load.
+                XMLRender render = window.splitters.m_RenderCtrl.m_rendersession;
+                XmlElement time = Setting(window, "light/interiors/timectrl");
+                time.SetAttribute("index", "0");
+                time.RemoveAttribute("longitude");
+                time.RemoveAttribute("latitude");
+                Assert.True(render.LoadLight(true));
+                Setting(window, "light/interiors").RemoveChild(Setting(window, "light/interiors/north"));
+                Assert.False(render.LoadLight(true));
             }
             finally
             {

@@ -245,6 +245,14 @@ namespace Tests
                 Assert.Contains("Brick wall", Names(Thumbs(Strip(window))));
                 var archive = Archive("user.lwa");
                 Assert.NotNull(archive.SelectSingleNode("//material[@name='" + StringCoder.ToBase64("Brick wall") + "']"));
+
+                // A right-click on a model material acts on that material.
+                model.SelectedNode = model.Nodes[0].Nodes[0];
+                model.ExpandAll();
+                TreeNode clicked = model.Nodes[0].Nodes[1];
+                trees.modeltree_MouseUp(model, new MouseEventArgs(MouseButtons.Right, 1, clicked.Bounds.X + 2, clicked.Bounds.Y + 2, 0));
+                Assert.Same(clicked, model.SelectedNode);
+                Private.Field<ContextMenuStrip>(trees, "m_ctxModel").Close();
             }
             finally
             {
