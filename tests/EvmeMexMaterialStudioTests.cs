@@ -107,6 +107,11 @@ namespace Tests
                 Assert.Equal(new object[] { 0.75f }, LWHelper.Recorded(me, "Float2"));
                 Assert.Equal(new object[] { 4f }, LWHelper.Recorded(me, "Float3"));
                 Assert.Equal(1, Private.Field<TrackBar>(All(editor).OfType<xmloptiontrackbar>().First(), "trkControl").Value);
+
+                // Unloading disposes every control the template made.
+                using (Modal.MessageBoxes(DialogResult.No))
+                    Assert.True(editor.Unload());
+                Assert.Empty(Private.Field<Panel>(editor, "pnlControls").Controls);
             }
             finally
             {

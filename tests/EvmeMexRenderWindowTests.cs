@@ -75,6 +75,16 @@ namespace Tests
                 // The open studio's button hides it again.
                 Click(buttons[2]);
                 Assert.Empty(west.Controls);
+
+                // The pointer moving over the shown menu keeps it shown, with no hide and show between.
+                PictureBox preview = Private.Field<PictureBox>(window.splitters.m_RenderCtrl, "preview");
+                var over = new MouseEventArgs(MouseButtons.None, 0, preview.Width / 2, 5, 0);
+                menu.handleMouseEvent(over, preview.Width, preview.Height);
+                Assert.True(menu.Visible);
+                int changes = 0;
+                menu.VisibleChanged += (s, e) => changes++;
+                menu.handleMouseEvent(over, preview.Width, preview.Height);
+                Assert.Equal(0, changes);
             }
             finally
             {
