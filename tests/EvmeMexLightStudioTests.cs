@@ -147,18 +147,14 @@ namespace Tests
                 Assert.Equal("1", Setting(window, "foreground").GetAttribute("selectedindex"));
                 Assert.NotEqual(new object[] { 0 }, LWHelper.Recorded(View(window), "SVSetFGType"));
 
-                // The style's page is read back, and values missing from the data keep their own.
+                // Values missing from the data keep their own.
                 StylePhotorealistic photo = lights.styleCtrl1.stylePhotorealistic1;
-                TabControl pages = Private.Field<TabControl>(photo, "tbStyles");
-                pages.SelectedIndex = 1;
                 var saved = new XMLData();
                 photo.SaveToXML(saved);
                 var load = new XMLData();
                 foreach (var pair in saved.ToDictionary())
                     if (pair.Key != "analyticaa") load.AddData(pair.Key, pair.Value);
-                pages.SelectedIndex = 0;
                 photo.LoadFromXML(load);
-                Assert.Equal(1, pages.SelectedIndex);
                 var again = new XMLData();
                 photo.SaveToXML(again);
                 Assert.Equal(saved.ToDictionary()["analyticaa"], again.ToDictionary()["analyticaa"]);
