@@ -165,7 +165,8 @@ namespace EvmeMex
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(template);
             XmlCastShadow xmlcastshadow =  null;
-            // The cast shadow box is found whether or not the template has droplistshaders.
+            // The cast shadow box is found whether or not the template has droplistshaders; the
+            // last one found wins.
             foreach (Control ctrl in parent.Controls)
                 if (ctrl is TableLayoutPanel)
                     foreach (Control ctrl2 in ctrl.Controls)
@@ -186,20 +187,12 @@ namespace EvmeMex
                     {
                         foreach (Control ctrl2 in ctrl.Controls)
                         {
-                            if (ctrl2 is xmldroplistshader || ctrl2 is XmlCastShadow)
+                            if (ctrl2 is xmldroplistshader)
                             {
-                                if (ctrl2 is XmlCastShadow)
+                                xmldroplistshader droplist = (xmldroplistshader)ctrl2;
+                                if (droplist.Parameter == id)
                                 {
-                                    // The last XmlCastShadow found while scanning wins.
-                                    xmlcastshadow = (XmlCastShadow)ctrl2;
-                                }
-                                else
-                                {
-                                    xmldroplistshader droplist = (xmldroplistshader)ctrl2;
-                                    if (droplist.Parameter == id)
-                                    {
-                                        ProcItem(doc, lw, id, droplist);
-                                    }
+                                    ProcItem(doc, lw, id, droplist);
                                 }
                             }
                         }

@@ -124,15 +124,8 @@ namespace Report.ExcelManager
         ///</summary>
         public void SaveWorkBookAs(Excel.Workbook xlBook, string xlFileName)
         {
-            try
-            {
-                // A save failure reaches the caller, which reports it.
-                xlBook.SaveAs(xlFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-            }
-            catch (System.Exception)
-            {
-                throw;
-            }
+            // A save failure reaches the caller, which reports it.
+            xlBook.SaveAs(xlFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
         }
     }
 }
